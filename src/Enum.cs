@@ -42,5 +42,6 @@ namespace ViceDisplay
         FSV10 = 17,    //V10版
         BALV8 = 18,    //美食城V8版
         HBPOSV10 = 19, //护肤POS机V10
+        YYTV3 = 20,    //YYT V3版
     }
 }

@@ -50,8 +50,6 @@ namespace ViceDisplay
                     if (dataList.Length > 0 && dataList[0] != null && !string.IsNullOrEmpty(dataList[0].Trim()))
                     {
 
-                        SettingManager sManager = SettingManager.GetSettingManager();
-
                         string[] itemsList = dataList[0].Split(itemsSplit2);
                         foreach (string item in itemsList)
                         {
@@ -71,13 +69,10 @@ namespace ViceDisplay
                                 // extension replaces the sent path, but only when that file
                                 // exists. Item "123" with format ".jpg" looks for "123.jpg" in the
                                 // picture folder.
-                                if (!string.IsNullOrEmpty(sManager.Setting.ItemPicPath) && !string.IsNullOrEmpty(sd.ItemNo))
+                                string picPath = FindItemPic(sd.ItemNo);
+                                if (!string.IsNullOrEmpty(picPath))
                                 {
-                                    string picPath = Path.Combine(sManager.Setting.ItemPicPath, sd.ItemNo.Trim() + sManager.Setting.ItemPicFormat);
-                                    if (File.Exists(picPath))
-                                    {
-                                        sd.ItemPicPath = picPath;
-                                    }
+                                    sd.ItemPicPath = picPath;
                                 }
 
                                 sd.ItemPrice = itemValues[3];
@@ -110,6 +105,24 @@ namespace ViceDisplay
             return result;
         }
         #endregion
+
+        /// <summary>
+        /// The item's local picture: the picture folder, the item number and the configured extension,
+        /// or an empty string when there is no such file.
+        /// </summary>
+        public static string FindItemPic(string itemNo)
+        {
+            SettingManager sManager = SettingManager.GetSettingManager();
+            if (!string.IsNullOrEmpty(sManager.Setting.ItemPicPath) && !string.IsNullOrEmpty(itemNo))
+            {
+                string picPath = Path.Combine(sManager.Setting.ItemPicPath, itemNo.Trim() + sManager.Setting.ItemPicFormat);
+                if (File.Exists(picPath))
+                {
+                    return picPath;
+                }
+            }
+            return string.Empty;
+        }
 
         #region "PlaySounds"
         /// <summary>
