@@ -20,7 +20,7 @@ namespace PosHost
             {
                 if (!_registered)
                 {
-                    ChannelServices.RegisterChannel(new IpcClientChannel(), false);
+                    ChannelServices.RegisterChannel(new IpcClientChannel(new System.Collections.Hashtable() { { "name", "PosHost" } }, null), false);
                     _registered = true;
                 }
             }
