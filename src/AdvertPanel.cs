@@ -45,7 +45,8 @@ namespace ViceDisplay
 
         private PointF advertPointF = PointF.Empty;
         private SizeF advertSizeF = SizeF.Empty;
-        private string tempAdvertStr = string.Empty;
+        // null, so that the first frame differs from advertText and fetches the first advert.
+        private string tempAdvertStr = null;
         private string advertText = string.Empty;
 
         private SizeF delSizeF = SizeF.Empty;

@@ -113,8 +113,12 @@ namespace ViceDisplay.Tests
 
         public static object Field(object obj, string name)
         {
-            return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj)
-                ?? null;
+            Type type = obj.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+            {
+                type = type.BaseType;
+            }
+            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
         }
 
         /// <summary>
