@@ -319,6 +319,8 @@ namespace ViceDisplay {
                 if (e.newState == 8 && _videoPlaying) { //播放结束
                     _videoPlaying = false;
                     PlayNext();
+                    this.tmrPlay.Stop();
+                    this.tmrPlay.Start();
                 }
             } catch (Exception ex) {
                 LogWriter.WriteErrLog(ex);

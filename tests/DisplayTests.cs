@@ -38,9 +38,16 @@ namespace ViceDisplay.Tests
             return ViceRun.OnUi(ViceRun.Form<FrmDisplay1706>(), read);
         }
 
-        private static PicData OnShow()
+        /// <summary>
+        /// The picture on show as "name|status|width", read at one moment.
+        /// </summary>
+        private static string Showing()
         {
-            return Read(f => (PicData)ViceRun.Field(f, "_picData"));
+            return Read(f =>
+            {
+                PicData pic = (PicData)ViceRun.Field(f, "_picData");
+                return pic.Name + "|" + pic.PlayStatus + "|" + (pic.Pic == null ? 0 : pic.Pic.Width);
+            });
         }
 
         [Fact]
@@ -86,24 +93,24 @@ namespace ViceDisplay.Tests
             using (ViceRun run = Show("play_pic_speed=1"))
             {
                 run.Send("media qr_code=");
-                Assert.Equal(16, OnShow().Pic.Width);
+                Assert.Equal("|ShowPayQR|16", Showing());
                 Assert.Equal(PlayStatus.ShowPayQR, ViceContext.LastPlayStatus);
                 run.Send("media qr_code=" + given);
-                Assert.Equal(24, OnShow().Pic.Width);
+                Assert.Equal("given-qr.png|ShowPayQR|24", Showing());
                 run.Send("media face_pic=" + face);
                 System.Threading.Thread.Sleep(1500);
-                Assert.Equal(face, OnShow().PicPath);
+                Assert.Equal("face.png|PlayFacePic|28", Showing());
                 Assert.Equal(PlayStatus.PlayFacePic, ViceContext.LastPlayStatus);
                 Assert.True(Read(f => ViceRun.Find<PictureBox>(f, "picMedia").Visible));
                 run.Send("media clear");
-                Assert.Equal(PlayStatus.PlayAdPic, OnShow().PlayStatus);
+                Assert.Equal("|PlayAdPic|0", Showing());
                 Assert.Equal(PlayStatus.PlayAdPic, ViceContext.LastPlayStatus);
                 Assert.False(Read(f => ViceRun.Find<PictureBox>(f, "picMedia").Visible));
             }
             using (ViceRun run = Show("qr_code=" + set))
             {
                 run.Send("media qr_code=");
-                Assert.Equal(20, OnShow().Pic.Width);
+                Assert.Equal("|ShowPayQR|20", Showing());
             }
         }
 
@@ -117,19 +124,16 @@ namespace ViceDisplay.Tests
             using (ViceRun run = Show("play=" + first, "play=" + video, "play=" + second, "play_pic_speed=1",
                 "display_item_pic=1", "path_item_pic=" + TestFiles.Media, "format_item_pic=.png"))
             {
-                Assert.True(ViceRun.WaitFor(() => OnShow().PicPath == video, 3000));
-                Assert.Equal(PlayStatus.PlayVideo, ViceContext.LastPlayStatus);
+                Assert.True(ViceRun.WaitFor(() => Showing() == "clip.mp4|PlayVideo|0", 3000));
                 Assert.True(Read(f => ViceRun.Find<AxWMPLib.AxWindowsMediaPlayer>(f, "wmpMedia").Visible));
                 System.Threading.Thread.Sleep(2000);
-                Assert.Equal(video, OnShow().PicPath);
-                Assert.True(ViceRun.WaitFor(() => OnShow().PicPath == second, 3000));
-                Assert.Equal(24, OnShow().Pic.Width);
-                Assert.True(ViceRun.WaitFor(() => OnShow().PicPath == first, 2000));
+                Assert.Equal("clip.mp4|PlayVideo|0", Showing());
+                Assert.True(ViceRun.WaitFor(() => Showing() == "second.jpg|PlayAdPic|24", 3000));
+                Assert.True(ViceRun.WaitFor(() => Showing() == "first.png|PlayAdPic|20", 2000));
 
                 run.Send("media items=1001\\1Apple\\1\\15.00\\12\\110.00");
-                Assert.Equal(PlayStatus.PlayItemPic, OnShow().PlayStatus);
-                Assert.Equal(30, OnShow().Pic.Width);
-                Assert.True(ViceRun.WaitFor(() => OnShow().PlayStatus != PlayStatus.PlayItemPic, 2000));
+                Assert.Equal("1001.png|PlayItemPic|30", Showing());
+                Assert.True(ViceRun.WaitFor(() => !Showing().Contains("PlayItemPic"), 2000));
             }
         }
 
