@@ -241,8 +241,8 @@ namespace ViceDisplay {
             // 
             // btnBkgPicPath
             // 
-            this.btnBkgPicPath.Location = new System.Drawing.Point(575, 284);
-            this.btnBkgPicPath.Size = new System.Drawing.Size(35, 25);
+            this.btnBkgPicPath.Location = new System.Drawing.Point(570, 281);
+            this.btnBkgPicPath.Size = new System.Drawing.Size(40, 30);
             this.btnBkgPicPath.Text = "...";
             this.btnBkgPicPath.Click += new System.EventHandler(this.btnBkgPicPath_Click);
             this.btnBkgPicPath.Name = "btnBkgPicPath";
@@ -262,8 +262,8 @@ namespace ViceDisplay {
             // 
             // btnQRCodePath
             // 
-            this.btnQRCodePath.Location = new System.Drawing.Point(575, 314);
-            this.btnQRCodePath.Size = new System.Drawing.Size(35, 25);
+            this.btnQRCodePath.Location = new System.Drawing.Point(570, 311);
+            this.btnQRCodePath.Size = new System.Drawing.Size(40, 30);
             this.btnQRCodePath.Text = "...";
             this.btnQRCodePath.Click += new System.EventHandler(this.btnQRCodePath_Click);
             this.btnQRCodePath.Name = "btnQRCodePath";
@@ -283,8 +283,8 @@ namespace ViceDisplay {
             // 
             // btnLogoPath
             // 
-            this.btnLogoPath.Location = new System.Drawing.Point(575, 344);
-            this.btnLogoPath.Size = new System.Drawing.Size(35, 25);
+            this.btnLogoPath.Location = new System.Drawing.Point(570, 341);
+            this.btnLogoPath.Size = new System.Drawing.Size(40, 30);
             this.btnLogoPath.Text = "...";
             this.btnLogoPath.Click += new System.EventHandler(this.btnLogoPath_Click);
             this.btnLogoPath.Name = "btnLogoPath";
@@ -306,7 +306,7 @@ namespace ViceDisplay {
             // btnAddPlayFile
             // 
             this.btnAddPlayFile.Location = new System.Drawing.Point(20, 525);
-            this.btnAddPlayFile.Size = new System.Drawing.Size(80, 25);
+            this.btnAddPlayFile.Size = new System.Drawing.Size(80, 30);
             this.btnAddPlayFile.Text = "添加";
             this.btnAddPlayFile.Click += new System.EventHandler(this.btnAddPlayFile_Click);
             this.btnAddPlayFile.Name = "btnAddPlayFile";
@@ -314,7 +314,7 @@ namespace ViceDisplay {
             // btnRemovePlayFile
             // 
             this.btnRemovePlayFile.Location = new System.Drawing.Point(110, 525);
-            this.btnRemovePlayFile.Size = new System.Drawing.Size(80, 25);
+            this.btnRemovePlayFile.Size = new System.Drawing.Size(80, 30);
             this.btnRemovePlayFile.Text = "删除";
             this.btnRemovePlayFile.Click += new System.EventHandler(this.btnRemovePlayFile_Click);
             this.btnRemovePlayFile.Name = "btnRemovePlayFile";
@@ -342,7 +342,7 @@ namespace ViceDisplay {
             // btnAddAdvert
             // 
             this.btnAddAdvert.Location = new System.Drawing.Point(320, 525);
-            this.btnAddAdvert.Size = new System.Drawing.Size(80, 25);
+            this.btnAddAdvert.Size = new System.Drawing.Size(80, 30);
             this.btnAddAdvert.Text = "添加";
             this.btnAddAdvert.Click += new System.EventHandler(this.btnAddAdvert_Click);
             this.btnAddAdvert.Name = "btnAddAdvert";
@@ -350,7 +350,7 @@ namespace ViceDisplay {
             // btnRemoveAdvert
             // 
             this.btnRemoveAdvert.Location = new System.Drawing.Point(410, 525);
-            this.btnRemoveAdvert.Size = new System.Drawing.Size(80, 25);
+            this.btnRemoveAdvert.Size = new System.Drawing.Size(80, 30);
             this.btnRemoveAdvert.Text = "删除";
             this.btnRemoveAdvert.Click += new System.EventHandler(this.btnRemoveAdvert_Click);
             this.btnRemoveAdvert.Name = "btnRemoveAdvert";

@@ -31,11 +31,6 @@ namespace SpeechLib
             _tokens = tokens;
         }
 
-        public int Count
-        {
-            get { return _tokens.Length; }
-        }
-
         /// <summary>
         /// An index outside the list throws.
         /// </summary>
