@@ -19,24 +19,10 @@ namespace ViceDisplay
             {
                 return defaultValue;
             }
-            string current = null;
-            foreach (string line in File.ReadAllLines(path, Encoding.Default))
-            {
-                string text = line.Trim();
-                if (text.StartsWith("[") && text.EndsWith("]"))
-                {
-                    current = text.Substring(1, text.Length - 2).Trim();
-                }
-                else if (current != null && string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
-                {
-                    int index = text.IndexOf('=');
-                    if (index > 0 && string.Equals(text.Substring(0, index).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return text.Substring(index + 1).Trim();
-                    }
-                }
-            }
-            return defaultValue;
+            string[] lines = File.ReadAllLines(path, Encoding.Default);
+            int sectionEnd;
+            int line = FindKey(lines, section, key, out sectionEnd);
+            return line < 0 ? defaultValue : lines[line].Substring(lines[line].IndexOf('=') + 1).Trim();
         }
 
         /// <summary>
@@ -45,8 +31,32 @@ namespace ViceDisplay
         public static void SetLocalSysParam(string section, string key, string value, string path)
         {
             List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.Default)) : new List<string>();
+            int sectionEnd;
+            int line = FindKey(lines, section, key, out sectionEnd);
+            if (line >= 0)
+            {
+                lines[line] = key + "=" + value;
+            }
+            else
+            {
+                if (sectionEnd < 0)
+                {
+                    lines.Add("[" + section + "]");
+                    sectionEnd = lines.Count;
+                }
+                lines.Insert(sectionEnd, key + "=" + value);
+            }
+            File.WriteAllLines(path, lines.ToArray(), Encoding.Default);
+        }
+
+        /// <summary>
+        /// The index of the key's line in the section, or -1; sectionEnd is the index after the
+        /// section's last non-blank line, or -1 when there is no such section.
+        /// </summary>
+        private static int FindKey(IList<string> lines, string section, string key, out int sectionEnd)
+        {
             string current = null;
-            int sectionEnd = -1;
+            sectionEnd = -1;
             for (int i = 0; i < lines.Count; i++)
             {
                 string text = lines[i].Trim();
@@ -59,9 +69,7 @@ namespace ViceDisplay
                     int index = text.IndexOf('=');
                     if (index > 0 && string.Equals(text.Substring(0, index).Trim(), key, StringComparison.OrdinalIgnoreCase))
                     {
-                        lines[i] = key + "=" + value;
-                        File.WriteAllLines(path, lines.ToArray(), Encoding.Default);
-                        return;
+                        return i;
                     }
                 }
                 if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase) && text.Length > 0)
@@ -69,13 +77,7 @@ namespace ViceDisplay
                     sectionEnd = i + 1;
                 }
             }
-            if (sectionEnd < 0)
-            {
-                lines.Add("[" + section + "]");
-                sectionEnd = lines.Count;
-            }
-            lines.Insert(sectionEnd, key + "=" + value);
-            File.WriteAllLines(path, lines.ToArray(), Encoding.Default);
+            return -1;
         }
     }
 }
