@@ -368,6 +368,8 @@ namespace ViceDisplay {
                 this.plSpec.Visible = false;
                 return;
             }
+            this.plSpec.Visible = true;
+            this.plSpec.BringToFront();
             for (int i = 0; i < _specBoxes.Length; i++) {
                 if (i < page.SpecList.Count) {
                     SpecData sd = page.SpecList[i];
@@ -381,8 +383,6 @@ namespace ViceDisplay {
                     _specBoxes[i].Visible = false;
                 }
             }
-            this.plSpec.Visible = true;
-            this.plSpec.BringToFront();
         }
 
         private void Speak(string text) {

@@ -168,7 +168,10 @@ namespace ViceDisplay.Tests
             Console.SetOut(TextWriter.Synchronized(output));
             try
             {
-                using (ViceRun run = Show("use_spec=1", "use_sounds=1", "tts_type=1"))
+                TestFiles.Picture("2001.png", 20);
+                TestFiles.Picture("2002.png", 24);
+                using (ViceRun run = Show("use_spec=1", "use_sounds=1", "tts_type=1", "play_pic_speed=5",
+                    "path_item_pic=" + TestFiles.Media, "format_item_pic=.png"))
                 {
                     run.Send(spec);
                     TableLayoutPanel grid = Read(f => ViceRun.Find<TableLayoutPanel>(f, "plSpec"));
@@ -178,6 +181,8 @@ namespace ViceDisplay.Tests
                         MyItemPicBox box = (MyItemPicBox)grid.Controls[i];
                         return box.ItemName + "|" + box.SpecPrice + "|" + box.Visible;
                     }))));
+                    // The first page shows its pictures at once, not a pager's step (5 s) later.
+                    Assert.True(ViceRun.WaitFor(() => Read(f => string.Join(",", grid.Controls.Cast<MyItemPicBox>().Take(2).Select(b => b.Image == null ? 0 : b.Image.Width))) == "20,24", 1500));
                     AdvertPanel ticker = Read(f => ViceRun.Find<AdvertPanel>(f, "plAdvert"));
                     Assert.Equal("Fruit week|True", ticker.SpecText + "|" + ticker.ShowSpec);
                     Assert.Contains("voice=zh-CN voice 1 rate=0 text=Offers on fruit", Spoken(output, "Offers on fruit"));
