@@ -150,7 +150,7 @@ namespace ViceDisplay
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             SetStyle(ControlStyles.DoubleBuffer, true);
-            // Background thread, so the endless loop does not keep the process alive on exit.
+            // Background thread, so the refresh loop does not keep the process alive on exit.
             refreshThread = new Thread(new ThreadStart(Run));
             refreshThread.IsBackground = true;
             if (!IsDesignMode())
@@ -179,7 +179,8 @@ namespace ViceDisplay
         private void Run()
         {
             Action<string> action = new Action<string>(RefreshUI);
-            while (true)
+            // The thread ends once the panel is disposed.
+            while (!this.IsDisposed)
             {
                 try
                 {

@@ -89,7 +89,9 @@ namespace ViceDisplay {
 								this._frmSetting.Show();
 							}
 						}
-						this._frmSetting.BringToFront();
+						if (this._frmSetting != null && !this._frmSetting.IsDisposed) {
+							this._frmSetting.BringToFront();
+						}
 					} else if (item.Key == "exit") {
 						//关闭系统
 						Application.Exit();

@@ -657,10 +657,13 @@ namespace ViceDisplay
                 // later is recognised as stale by the path check in LoadImageCallback.
                 lastPath = path;
                 // Null, empty or missing files show the default image at once on the calling
-                // thread, with no thread started.
+                // thread, with no thread started; a loaded picture that it replaces is disposed.
                 if (path == null || string.IsNullOrEmpty(path) || !File.Exists(path))
                 {
+                    Image oldImage = this.Image;
                     this.Image = defImage;
+                    if (oldImage != null && oldImage != defImage)
+                        oldImage.Dispose();
                 }
                 else
                 {
@@ -710,14 +713,11 @@ namespace ViceDisplay
                 // the file on disk.
                 byte[] data = File.ReadAllBytes(path);
                 Image image = null;
-                // This stream is disposed right after FromStream, yet GDI+ generally needs the
-                // stream that backs an image for that image's whole life. The pixels in a decoded
-                // bitmap usually survive this, but redrawing some formats later can fail.
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    ms.Write(data, 0, data.Length);
-                    image = Image.FromStream(ms);
-                }
+                // The stream is left open: GDI+ needs the stream that backs an image for that
+                // image's whole life, and the image's frames are read from it later.
+                MemoryStream ms = new MemoryStream();
+                ms.Write(data, 0, data.Length);
+                image = Image.FromStream(ms);
                 // Both the success and the failure path report through the same callback, so the
                 // control always ends up showing either the new image or the default one.
                 LoadImageAction.Invoke(new ImageInfo() { Path = path, Image = image });
@@ -749,6 +749,14 @@ namespace ViceDisplay
                     }
                     else
                     {
+                        // A superseded load (ItemPicPath changed while this thread was still
+                        // reading) is dropped, with its image, and leaves the current image shown.
+                        if (imageInfo.Path != lastPath)
+                        {
+                            if (imageInfo.Image != null)
+                                imageInfo.Image.Dispose();
+                            return;
+                        }
                         // Keep the outgoing image in tempImage so it can be disposed once it has
                         // been replaced; the default image is never put there, so it is never
                         // disposed here and stays reusable for every fallback.
@@ -757,10 +765,8 @@ namespace ViceDisplay
                         {
                             tempImage = this.Image;
                         }
-                        // Only the result of the most recent request is shown. If ItemPicPath
-                        // changed while this thread was still reading, imageInfo.Path no longer
-                        // equals lastPath and the default image is shown instead of a stale photo;
-                        // a failed load arrives with a null Image and takes the same path.
+                        // Only the result of the most recent request is shown; a failed load
+                        // arrives with a null Image and shows the default image.
                         if (imageInfo != null && imageInfo.Path == lastPath && imageInfo.Image != null)
                         {
                             this.Image = imageInfo.Image;
@@ -833,6 +839,7 @@ namespace ViceDisplay
 
                 region = this.Region;
                 this.Region = new Region(path);
+                path.Dispose();
                 try
                 {
                     if (region != null)

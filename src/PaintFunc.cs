@@ -51,7 +51,6 @@ namespace ViceDisplay
             RectangleF textRect =  new RectangleF();
             float textWidth = 0;
             RectangleF afferRect = new RectangleF();
-            int disChar = 17;
             foreach (PaintModel item in listModel)
             {
                 //计算文本绘制区域
@@ -87,8 +86,10 @@ namespace ViceDisplay
                 //绘制附属文本
                 if (item.AffixModel != null)
                 {
-                    afferRect = new RectangleF(textRect.Width + disChar, textRect.Y, item.AffixModel.TextStyle.Width, textRect.Height);
+                    // The affix fills the width carved out for it, right after the main text's share.
+                    afferRect = new RectangleF(x + textWidth, textRect.Y, item.AffixModel.TextStyle.Width, textRect.Height);
                     Graphics.DrawString(item.AffixModel.Text, item.AffixModel.TextStyle.TextFont, item.AffixModel.TextStyle.FontBrush, afferRect, item.AffixModel.TextStyle.TextFormat);
+                    x += item.AffixModel.TextStyle.Width;
                 }
                 x += textWidth;//累加已绘制宽度Layout宽度
             }

@@ -565,12 +565,12 @@ namespace ViceDisplay {
                 float titleHight = stTitle.Height + recAmtTitleMargin.Top + recAmtTitleMargin.Bottom + rtTitle.Height + realAmtTitleMargin.Top + realAmtTitleMargin.Bottom + scTitle.Height + preAmtTitleMargin.Top + preAmtTitleMargin.Bottom + zlTitle.Height + oddAmtTitleMargin.Top + oddAmtTitleMargin.Bottom;
 
                 //测量应收,实收,打折,找零的宽高
-                SizeF stLable = e.Graphics.MeasureString(recAmt, recAmtFont);
-                // Empty values are measured too, so their height still counts in the block height
-                // used for centring.
-                SizeF rtLabel = e.Graphics.MeasureString(realAmt, realAmtFont);
-                SizeF scLabel = e.Graphics.MeasureString(preAmt, preAmtFont);
-                SizeF zlLabel = e.Graphics.MeasureString(oddAmt, oddAmtFont);
+                // An empty value is measured as a blank, as MeasureString gives an empty string no
+                // height, so it still takes its row's height and the later values stay by their titles.
+                SizeF stLable = e.Graphics.MeasureString(string.IsNullOrEmpty(recAmt) ? " " : recAmt, recAmtFont);
+                SizeF rtLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(realAmt) ? " " : realAmt, realAmtFont);
+                SizeF scLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(preAmt) ? " " : preAmt, preAmtFont);
+                SizeF zlLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(oddAmt) ? " " : oddAmt, oddAmtFont);
                 //的总高度
                 float labelHigth = stLable.Height + recAmtMargin.Top + recAmtMargin.Bottom + rtLabel.Height + realAmtMargin.Top + realAmtMargin.Bottom + scLabel.Height + preAmtMargin.Top + preAmtMargin.Bottom + zlLabel.Height + oddAmtMargin.Top + oddAmtMargin.Bottom;
 

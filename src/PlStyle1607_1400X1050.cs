@@ -120,12 +120,10 @@ namespace ViceDisplay
             {
                 if (_dgvItems_Price_Style == null)
                 {
-                    // This is the only style in the class with a hard-coded font family instead of
-                    // FontName, so a change to FontName leaves the price column unchanged.
                     _dgvItems_Price_Style = new TextStyle()
                     {
                         Width = (float)0.55,
-                        TextFont = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, 134),
+                        TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
                         IsPecent = true,

@@ -93,7 +93,7 @@ namespace ViceDisplay{
 				if (_dgvItems_Price_Style == null) {
 					_dgvItems_Price_Style = new TextStyle() {
 						Width = 0.45f,
-						TextFont = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
+						TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Bottom,
 						IsPecent = true,

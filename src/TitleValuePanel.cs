@@ -48,12 +48,11 @@ namespace ViceDisplay
         {
             get { return titleFont; }
             // The replaced font is disposed, so a Font passed to this setter must not be shared
-            // with another control. Assigning the same instance again disposes the font that is
-            // then kept.
+            // with another control. Assigning the same instance again keeps it as it is.
             set
             {
                 // Null is ignored, so a font is always available for MeasureString in OnPaint.
-                if (value == null) return;
+                if (value == null || value == titleFont) return;
 
                 var oldFont = titleFont;
                 titleFont = value;
@@ -120,7 +119,7 @@ namespace ViceDisplay
             get { return myTextFont; }
             set
             {
-                if (value == null) return;
+                if (value == null || value == myTextFont) return;
 
                 var oldMyTextFont = myTextFont;
                 myTextFont = value;

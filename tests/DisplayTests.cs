@@ -67,6 +67,29 @@ namespace ViceDisplay.Tests
             }
         }
 
+        private static int LowestRedRow(PayPanel pay)
+        {
+            return Read(f =>
+            {
+                using (Bitmap bitmap = new Bitmap(pay.Width, pay.Height))
+                {
+                    pay.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                    for (int y = bitmap.Height - 1; y >= 0; y--)
+                    {
+                        for (int x = 0; x < bitmap.Width; x++)
+                        {
+                            Color c = bitmap.GetPixel(x, y);
+                            if (c.R > 200 && c.G < 100 && c.B < 100)
+                            {
+                                return y;
+                            }
+                        }
+                    }
+                    return -1;
+                }
+            });
+        }
+
         [Fact]
         public void TotalAndPayShowAndClearEmptiesThem()
         {
@@ -77,6 +100,11 @@ namespace ViceDisplay.Tests
                 PayPanel pay = Read(f => ViceRun.Find<PayPanel>(f, "plPay"));
                 Assert.Equal("15.50|20.00|1.00|4.50|True", Read(f => pay.RecAmt + "|" + pay.RealAmt + "|" + pay.PreAmt + "|" + pay.OddAmt + "|" + pay.Visible));
                 Assert.Equal(FuncStatus.Pay, ViceContext.FuncStatus);
+                // An empty receivable keeps its row: the change (red) stays where it was.
+                int change = LowestRedRow(pay);
+                Assert.True(change > 0);
+                run.Send("media pay=\\120.00\\11.00\\14.50");
+                Assert.Equal(change, LowestRedRow(pay));
                 run.Send("media clear");
                 Assert.Equal("|", Read(f => ViceRun.Find<TitleValuePanel>(f, "tvpQty").MyText + "|" + ViceRun.Find<TitleValuePanel>(f, "tvpAmt").MyText));
                 Assert.Equal("||||False", Read(f => pay.RecAmt + "|" + pay.RealAmt + "|" + pay.PreAmt + "|" + pay.OddAmt + "|" + pay.Visible));

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +79,40 @@ namespace ViceDisplay.Tests
                     return item.ItemName + "|" + item.Price + "|" + item.ItemPicPath + "|" + string.Join("|",
                         new[] { "tvpPrice", "tvpQty", "tvpAmt", "tvpTotal" }.Select(n => ViceRun.Find<TitleValuePanel>(f, n).MyText));
                 }));
+
+                // A large picture still loading when the next item's comes leaves that one shown.
+                TestFiles.Picture("1004.png", 8000, 8000);
+                run.Send("media items=1004\\1Big\\1\\11.00\\11\\11.00", Items);
+                System.Threading.Thread.Sleep(2000);
+                Assert.Equal(30, ViceRun.OnUi(form, f => ViceRun.Find<MyItemPicBox>(f, "picItem").Image.Width));
+            }
+        }
+
+        [Fact]
+        public void AnAffixKeepsToItsOwnItem()
+        {
+            Func<string, float, Color, PaintModel> model = (text, width, color) => new PaintModel() { Text = text, TextStyle = new TextStyle()
+            {
+                Width = width,
+                TextFont = new Font(FontFamily.GenericSansSerif, 9),
+                FontBrush = new SolidBrush(color),
+                TextFormat = new StringFormat()
+            } };
+            PaintModel withAffix = model("B", 100, Color.Black);
+            withAffix.AffixModel = model("X", 20, Color.Red);
+            using (Bitmap bitmap = new Bitmap(300, 30))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    PaintFunc.RePaint(g, 0, new Rectangle(0, 0, 300, 30), new List<PaintModel>() { model("A", 100, Color.Black), withAffix, model("C", 100, Color.Blue) }, Color.Black);
+                }
+                // The second item spans 100 to 200, its affix the last 20 of it; the third starts at 200.
+                Func<Func<Color, bool>, List<int>> columns = match => Enumerable.Range(0, 300).Where(x => Enumerable.Range(0, 30).Any(y => match(bitmap.GetPixel(x, y)))).ToList();
+                List<int> red = columns(c => c.R > 200 && c.G < 100 && c.B < 100);
+                List<int> blue = columns(c => c.B > 200 && c.R < 100 && c.G < 100);
+                Assert.True(red.Count > 0 && red.All(x => x >= 180 && x < 200), string.Join(",", red));
+                Assert.True(blue.Count > 0 && blue.All(x => x >= 200), string.Join(",", blue));
             }
         }
     }

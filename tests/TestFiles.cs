@@ -100,10 +100,10 @@ namespace ViceDisplay.Tests
         /// <summary>
         /// A blank picture whose width tells it apart.
         /// </summary>
-        public static string Picture(string name, int width)
+        public static string Picture(string name, int width, int height = 10)
         {
             string path = Path.Combine(Media, name);
-            using (Bitmap bitmap = new Bitmap(width, 10))
+            using (Bitmap bitmap = new Bitmap(width, height))
             {
                 bitmap.Save(path, ImageFormat.Png);
             }
