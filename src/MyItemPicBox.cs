@@ -767,7 +767,7 @@ namespace ViceDisplay
                         }
                         // Only the result of the most recent request is shown; a failed load
                         // arrives with a null Image and shows the default image.
-                        if (imageInfo != null && imageInfo.Path == lastPath && imageInfo.Image != null)
+                        if (imageInfo.Image != null)
                         {
                             this.Image = imageInfo.Image;
                             if (tempImage != null)
