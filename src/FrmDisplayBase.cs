@@ -332,7 +332,7 @@ namespace ViceDisplay {
         #region 特价与声音
 
         private void ShowSpec(string value) {
-            if (!Setting.IsUseSpce) {
+            if (!Setting.IsUseSpec) {
                 return;
             }
             List<SpecData> specList;

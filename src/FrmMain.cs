@@ -153,7 +153,7 @@ namespace ViceDisplay {
 
 				SettingParam vp = _sManager.LoadVitalSettingFromXML();
 				CmdShipper.SetShowItemListFlag(vp.IsShowItemList ? 1 : 0);
-				CmdShipper.SetUseSpecFlag(vp.IsUseSpce ? 1 : 0);
+				CmdShipper.SetUseSpecFlag(vp.IsUseSpec ? 1 : 0);
 
 				_dManager = DisplayManager.GetDisplayManager();
 

@@ -28,7 +28,7 @@ namespace ViceDisplay {
             this.chkIsUseItemPic = new System.Windows.Forms.CheckBox();
             this.chkIsShowItemList = new System.Windows.Forms.CheckBox();
             this.chkIsShowItemInfor = new System.Windows.Forms.CheckBox();
-            this.chkIsUseSpce = new System.Windows.Forms.CheckBox();
+            this.chkIsUseSpec = new System.Windows.Forms.CheckBox();
             this.chkIsUseSounds = new System.Windows.Forms.CheckBox();
             this.chkIsUseReSounds = new System.Windows.Forms.CheckBox();
             this.lblPlayPicSpeed = new System.Windows.Forms.Label();
@@ -106,12 +106,12 @@ namespace ViceDisplay {
             this.chkIsShowItemInfor.Text = "显示商品信息";
             this.chkIsShowItemInfor.Name = "chkIsShowItemInfor";
             // 
-            // chkIsUseSpce
+            // chkIsUseSpec
             // 
-            this.chkIsUseSpce.AutoSize = true;
-            this.chkIsUseSpce.Location = new System.Drawing.Point(170, 41);
-            this.chkIsUseSpce.Text = "使用高级功能";
-            this.chkIsUseSpce.Name = "chkIsUseSpce";
+            this.chkIsUseSpec.AutoSize = true;
+            this.chkIsUseSpec.Location = new System.Drawing.Point(170, 41);
+            this.chkIsUseSpec.Text = "使用高级功能";
+            this.chkIsUseSpec.Name = "chkIsUseSpec";
             // 
             // chkIsUseSounds
             // 
@@ -389,7 +389,7 @@ namespace ViceDisplay {
             this.Controls.Add(this.chkIsUseItemPic);
             this.Controls.Add(this.chkIsShowItemList);
             this.Controls.Add(this.chkIsShowItemInfor);
-            this.Controls.Add(this.chkIsUseSpce);
+            this.Controls.Add(this.chkIsUseSpec);
             this.Controls.Add(this.chkIsUseSounds);
             this.Controls.Add(this.chkIsUseReSounds);
             this.Controls.Add(this.lblPlayPicSpeed);
@@ -449,7 +449,7 @@ namespace ViceDisplay {
         private System.Windows.Forms.CheckBox chkIsUseItemPic;
         private System.Windows.Forms.CheckBox chkIsShowItemList;
         private System.Windows.Forms.CheckBox chkIsShowItemInfor;
-        private System.Windows.Forms.CheckBox chkIsUseSpce;
+        private System.Windows.Forms.CheckBox chkIsUseSpec;
         private System.Windows.Forms.CheckBox chkIsUseSounds;
         private System.Windows.Forms.CheckBox chkIsUseReSounds;
         private System.Windows.Forms.Label lblPlayPicSpeed;

@@ -36,7 +36,7 @@ namespace ViceDisplay {
             this.chkIsUseItemPic.Checked = sParam.IsUseItemPic;
             this.chkIsShowItemList.Checked = sParam.IsShowItemList;
             this.chkIsShowItemInfor.Checked = sParam.IsShowItemInfor;
-            this.chkIsUseSpce.Checked = sParam.IsUseSpce;
+            this.chkIsUseSpec.Checked = sParam.IsUseSpec;
             this.chkIsUseSounds.Checked = sParam.IsUseSounds;
             this.chkIsUseReSounds.Checked = sParam.IsUseReSounds;
             this.numPlayPicSpeed.Value = InRange(this.numPlayPicSpeed, sParam.PlayPicSpeed);
@@ -62,7 +62,7 @@ namespace ViceDisplay {
             sParam.IsUseItemPic = this.chkIsUseItemPic.Checked;
             sParam.IsShowItemList = this.chkIsShowItemList.Checked;
             sParam.IsShowItemInfor = this.chkIsShowItemInfor.Checked;
-            sParam.IsUseSpce = this.chkIsUseSpce.Checked;
+            sParam.IsUseSpec = this.chkIsUseSpec.Checked;
             sParam.IsUseSounds = this.chkIsUseSounds.Checked;
             sParam.IsUseReSounds = this.chkIsUseReSounds.Checked;
             sParam.PlayPicSpeed = this.numPlayPicSpeed.Value;

@@ -111,7 +111,7 @@ namespace ViceDisplay
                     {
                         // Any value other than "0", including an empty string, turns the advanced
                         // features on. A missing key keeps the default.
-                        setting.IsUseSpce = templist[templist.Count - 1] != "0"; //使用外置屏的高级功能
+                        setting.IsUseSpec = templist[templist.Count - 1] != "0"; //使用外置屏的高级功能
                     }
                 }
 
@@ -373,7 +373,7 @@ namespace ViceDisplay
                     if (dict.TryGetValue("use_spec", out templist) && templist != null && templist.Count > 0)
                     {
                         // Any value other than "0" enables the advanced features.
-                        setting.IsUseSpce = templist[templist.Count - 1] != "0"; //使用外置屏的高级功能
+                        setting.IsUseSpec = templist[templist.Count - 1] != "0"; //使用外置屏的高级功能
                     }
                     if (dict.TryGetValue("use_sounds", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1397,7 +1397,7 @@ namespace ViceDisplay
                     {
                         // Any value other than "0", including an empty string, enables the
                         // advanced features.
-                        setting.IsUseSpce = templist[templist.Count - 1] != "0"; //不为0则使用
+                        setting.IsUseSpec = templist[templist.Count - 1] != "0"; //不为0则使用
                     }
                     if (dict.TryGetValue("use_sounds", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1674,7 +1674,7 @@ namespace ViceDisplay
                 nameValueDict.Add("use_resounds", sublist); //缺货重播语音
 
                 sublist = new List<string>();
-                sublist.Add(sParam.IsUseSpce ? "1" : "0");
+                sublist.Add(sParam.IsUseSpec ? "1" : "0");
                 nameValueDict.Add("use_spec", sublist); //使用外置屏的高级功能
 
                 sublist = new List<string>();
@@ -2479,7 +2479,7 @@ namespace ViceDisplay
             nameValueDict.Add("double_FullScreen", sublist); //使用副屏全屏显示
 
             sublist = new List<string>();
-            sublist.Add(sParam.IsUseSpce ? "1" : "0");
+            sublist.Add(sParam.IsUseSpec ? "1" : "0");
             nameValueDict.Add("use_spec", sublist);
 
             sublist = new List<string>();

@@ -324,13 +324,13 @@ namespace ViceDisplay
         }
 
         /// <summary>
-        /// 是否使用空格进入待机
+        /// 是否使用外置屏的高级功能
         /// </summary>
-        private bool _isUseSpce = true;
-        public bool IsUseSpce
+        private bool _isUseSpec = true;
+        public bool IsUseSpec
         {
-            get { return _isUseSpce; }
-            set { _isUseSpce = value; }
+            get { return _isUseSpec; }
+            set { _isUseSpec = value; }
         }
 
         /// <summary>

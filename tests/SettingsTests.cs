@@ -63,7 +63,7 @@ namespace ViceDisplay.Tests
                 Assert.Equal("欢迎光临", setting.WelcomeMsg);
                 Assert.Equal(2m, setting.PlayPicSpeed);
                 Assert.Equal(0, setting.TTSSpeed);
-                Assert.False(setting.IsUseSpce);
+                Assert.False(setting.IsUseSpec);
             }
         }
 
