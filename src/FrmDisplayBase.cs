@@ -387,7 +387,7 @@ namespace ViceDisplay {
 
         private void Speak(string text) {
             if (Setting.IsUseSounds) {
-                SpecBll.PlaySounds(text, Setting.TTSSpeed, SISString.TryToInt(Setting.TTSTpye, 0));
+                SpecBll.PlaySounds(text, Setting.TTSSpeed, SISString.TryToInt(Setting.TTSType, 0));
             }
         }
 

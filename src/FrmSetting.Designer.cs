@@ -37,8 +37,8 @@ namespace ViceDisplay {
             this.numTTSSpeed = new System.Windows.Forms.NumericUpDown();
             this.lblRetimes = new System.Windows.Forms.Label();
             this.numRetimes = new System.Windows.Forms.NumericUpDown();
-            this.lblTTSTpye = new System.Windows.Forms.Label();
-            this.txtTTSTpye = new System.Windows.Forms.TextBox();
+            this.lblTTSType = new System.Windows.Forms.Label();
+            this.txtTTSType = new System.Windows.Forms.TextBox();
             this.lblWelcomeMsg = new System.Windows.Forms.Label();
             this.txtWelcomeMsg = new System.Windows.Forms.TextBox();
             this.lblItemPicPath = new System.Windows.Forms.Label();
@@ -174,18 +174,18 @@ namespace ViceDisplay {
             this.numRetimes.Size = new System.Drawing.Size(100, 23);
             this.numRetimes.Name = "numRetimes";
             // 
-            // lblTTSTpye
+            // lblTTSType
             // 
-            this.lblTTSTpye.AutoSize = true;
-            this.lblTTSTpye.Location = new System.Drawing.Point(20, 169);
-            this.lblTTSTpye.Text = "语音类型:";
-            this.lblTTSTpye.Name = "lblTTSTpye";
+            this.lblTTSType.AutoSize = true;
+            this.lblTTSType.Location = new System.Drawing.Point(20, 169);
+            this.lblTTSType.Text = "语音类型:";
+            this.lblTTSType.Name = "lblTTSType";
             // 
-            // txtTTSTpye
+            // txtTTSType
             // 
-            this.txtTTSTpye.Location = new System.Drawing.Point(130, 165);
-            this.txtTTSTpye.Size = new System.Drawing.Size(480, 23);
-            this.txtTTSTpye.Name = "txtTTSTpye";
+            this.txtTTSType.Location = new System.Drawing.Point(130, 165);
+            this.txtTTSType.Size = new System.Drawing.Size(480, 23);
+            this.txtTTSType.Name = "txtTTSType";
             // 
             // lblWelcomeMsg
             // 
@@ -398,8 +398,8 @@ namespace ViceDisplay {
             this.Controls.Add(this.numTTSSpeed);
             this.Controls.Add(this.lblRetimes);
             this.Controls.Add(this.numRetimes);
-            this.Controls.Add(this.lblTTSTpye);
-            this.Controls.Add(this.txtTTSTpye);
+            this.Controls.Add(this.lblTTSType);
+            this.Controls.Add(this.txtTTSType);
             this.Controls.Add(this.lblWelcomeMsg);
             this.Controls.Add(this.txtWelcomeMsg);
             this.Controls.Add(this.lblItemPicPath);
@@ -458,8 +458,8 @@ namespace ViceDisplay {
         private System.Windows.Forms.NumericUpDown numTTSSpeed;
         private System.Windows.Forms.Label lblRetimes;
         private System.Windows.Forms.NumericUpDown numRetimes;
-        private System.Windows.Forms.Label lblTTSTpye;
-        private System.Windows.Forms.TextBox txtTTSTpye;
+        private System.Windows.Forms.Label lblTTSType;
+        private System.Windows.Forms.TextBox txtTTSType;
         private System.Windows.Forms.Label lblWelcomeMsg;
         private System.Windows.Forms.TextBox txtWelcomeMsg;
         private System.Windows.Forms.Label lblItemPicPath;

@@ -45,7 +45,7 @@ namespace ViceDisplay {
             this.txtWelcomeMsg.Text = sParam.WelcomeMsg;
             this.txtItemPicPath.Text = sParam.ItemPicPath;
             this.txtItemPicFormat.Text = sParam.ItemPicFormat;
-            this.txtTTSTpye.Text = sParam.TTSTpye;
+            this.txtTTSType.Text = sParam.TTSType;
             this.txtBkgPicPath.Text = sParam.BkgPicPath;
             this.txtQRCodePath.Text = sParam.QRCodePath;
             this.txtLogoPath.Text = sParam.LogoPath;
@@ -71,7 +71,7 @@ namespace ViceDisplay {
             sParam.WelcomeMsg = this.txtWelcomeMsg.Text;
             sParam.ItemPicPath = this.txtItemPicPath.Text;
             sParam.ItemPicFormat = this.txtItemPicFormat.Text;
-            sParam.TTSTpye = this.txtTTSTpye.Text;
+            sParam.TTSType = this.txtTTSType.Text;
             sParam.BkgPicPath = this.txtBkgPicPath.Text;
             sParam.QRCodePath = this.txtQRCodePath.Text;
             sParam.LogoPath = this.txtLogoPath.Text;

@@ -354,7 +354,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("tts_type", out templist) && templist != null && templist.Count > 0)
                     {
-                        setting.TTSTpye = templist[templist.Count - 1]; //TTS类型
+                        setting.TTSType = templist[templist.Count - 1]; //TTS类型
                     }
                     if (dict.TryGetValue("use_resounds", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1413,7 +1413,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("tts_type", out templist) && templist != null && templist.Count > 0)
                     {
-                        setting.TTSTpye = templist[templist.Count - 1];
+                        setting.TTSType = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("use_resounds", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1660,9 +1660,9 @@ namespace ViceDisplay
                 }
 
                 sublist = new List<string>();
-                // TTSTpye must be non-null here, or ToString throws. Nothing in this method
+                // TTSType must be non-null here, or ToString throws. Nothing in this method
                 // catches that.
-                sublist.Add(sParam.TTSTpye.ToString());
+                sublist.Add(sParam.TTSType.ToString());
                 nameValueDict.Add("tts_type", sublist); //TTS类型
 
                 sublist = new List<string>();
@@ -2496,8 +2496,8 @@ namespace ViceDisplay
 
 
             sublist = new List<string>();
-            // As in the ZM9 save, TTSTpye must be non-null here.
-            sublist.Add(sParam.TTSTpye.ToString());
+            // As in the ZM9 save, TTSType must be non-null here.
+            sublist.Add(sParam.TTSType.ToString());
             nameValueDict.Add("tts_type", sublist); //TTS类型
 
             sublist = new List<string>();

@@ -346,14 +346,14 @@ namespace ViceDisplay
         /// <summary>
         /// 新声音对应的TTS Spe文件
         /// </summary>
-        private string _ttsTpye = string.Empty;
+        private string _ttsType = string.Empty;
         /// <summary>
         /// Stored as given, with no trimming or null check, unlike the path setters.
         /// </summary>
-        public string TTSTpye
+        public string TTSType
         {
-            get { return _ttsTpye; }
-            set { _ttsTpye = value; }
+            get { return _ttsType; }
+            set { _ttsType = value; }
         }
 
         /// <summary>
