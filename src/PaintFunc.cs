@@ -35,11 +35,11 @@ namespace ViceDisplay
             }
             float alwaysWidth = 0;//基于窗体模式绘制加起来的宽度之和
             // Fixed widths are summed first; percentage items share what remains. With clip 500,
-            // ignoreWidth 20 and fixed 180, an IsPecent item with Width 0.5 gets (480 - 180) * 0.5
+            // ignoreWidth 20 and fixed 180, an IsPercent item with Width 0.5 gets (480 - 180) * 0.5
             // = 150.
             foreach (PaintModel item in listModel)
             {
-                if (!item.TextStyle.IsPecent)
+                if (!item.TextStyle.IsPercent)
                     alwaysWidth += item.TextStyle.Width;
             }
             SolidBrush foreBrush = null;
@@ -54,7 +54,7 @@ namespace ViceDisplay
             foreach (PaintModel item in listModel)
             {
                 //计算文本绘制区域
-                if (item.TextStyle.IsPecent)
+                if (item.TextStyle.IsPercent)
                     textWidth = Convert.ToSingle((availableWidth - alwaysWidth) * item.TextStyle.Width);//基于布局模式绘制
                 else
                     textWidth = item.TextStyle.Width;

@@ -37,14 +37,14 @@ namespace ViceDisplay
             {
                 if (_dgvItems_ItemIndex_Style == null)
                 {
-                    // IsPecent is false, so Width 30 is read as a fixed size, not a fraction.
+                    // IsPercent is false, so Width 30 is read as a fixed size, not a fraction.
                     _dgvItems_ItemIndex_Style = new TextStyle()
                     {
                         Width = 30,
                         TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -64,7 +64,7 @@ namespace ViceDisplay
             {
                 if (_dgvItems_ItemName_Style == null)
                 {
-                    // Width 1 together with IsPecent true reads as a fraction, so the name column
+                    // Width 1 together with IsPercent true reads as a fraction, so the name column
                     // would take the full share of the space left over.
                     _dgvItems_ItemName_Style = new TextStyle()
                     {
@@ -72,7 +72,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 11, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -100,7 +100,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 9, FontStyle.Bold, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Red),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,
@@ -126,7 +126,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -154,7 +154,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -182,7 +182,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 11, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -214,7 +214,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 15, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -242,7 +242,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, (float)15.25, FontStyle.Bold, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Red),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,
@@ -273,7 +273,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 10, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -301,7 +301,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 10, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,

@@ -39,7 +39,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Top,
-						IsPecent = false,
+						IsPercent = false,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Center,
 							LineAlignment = StringAlignment.Center
@@ -58,7 +58,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 11, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Top,
-						IsPecent = true,
+						IsPercent = true,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Near,
 							LineAlignment = StringAlignment.Center
@@ -77,7 +77,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Red),
 						Align = TextAlign.Top,
-						IsPecent = false,
+						IsPercent = false,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Far,
 							LineAlignment = StringAlignment.Center
@@ -96,7 +96,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Bottom,
-						IsPecent = true,
+						IsPercent = true,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Near,
 							LineAlignment = StringAlignment.Center
@@ -115,7 +115,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Bottom,
-						IsPecent = false,
+						IsPercent = false,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Near,
 							LineAlignment = StringAlignment.Center
@@ -134,7 +134,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 11, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Bottom,
-						IsPecent = true,
+						IsPercent = true,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Near,
 							LineAlignment = StringAlignment.Center
@@ -157,7 +157,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 15, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Center,
-						IsPecent = false,
+						IsPercent = false,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Center,
 							LineAlignment = StringAlignment.Center
@@ -176,7 +176,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 15.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Red),
 						Align = TextAlign.Center,
-						IsPecent = true,
+						IsPercent = true,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Far,
 							LineAlignment = StringAlignment.Center,
@@ -200,7 +200,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Center,
-						IsPecent = false,
+						IsPercent = false,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Center,
 							LineAlignment = StringAlignment.Center
@@ -219,7 +219,7 @@ namespace ViceDisplay{
 						TextFont = new Font(FontName, 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
 						FontBrush = new SolidBrush(Color.Black),
 						Align = TextAlign.Center,
-						IsPecent = true,
+						IsPercent = true,
 						TextFormat = new StringFormat() {
 							Alignment = StringAlignment.Far,
 							LineAlignment = StringAlignment.Center,

@@ -50,7 +50,7 @@ namespace ViceDisplay
             {
                 if(_dgvItems_ItemIndex_Style == null)
                 {
-                    // Styles with IsPecent set have Width at most 1 (1, 0.6, 0.8, 0.9). The others
+                    // Styles with IsPercent set have Width at most 1 (1, 0.6, 0.8, 0.9). The others
                     // use larger plain values from 20 to 100.
                     _dgvItems_ItemIndex_Style = new TextStyle()
                     {
@@ -58,7 +58,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -81,7 +81,7 @@ namespace ViceDisplay
             {
                 if(_dgvItems_ItemName_Style == null)
                 {
-                    // The name takes Width 1 with IsPecent set, in the Top slot of the row
+                    // The name takes Width 1 with IsPercent set, in the Top slot of the row
                     // alongside the index and the affix.
                     _dgvItems_ItemName_Style = new TextStyle()
                     {
@@ -89,7 +89,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 11f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -119,7 +119,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 9f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Red),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,
@@ -150,7 +150,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -181,7 +181,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -212,7 +212,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 11f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Near,
@@ -250,7 +250,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 15f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -281,7 +281,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 15.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Red),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,
@@ -318,7 +318,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 10f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Center,
@@ -341,7 +341,7 @@ namespace ViceDisplay
             {
                 if(_plTitle_Amt_Style == null)
                 {
-                    // Same Width and IsPecent as the item amount, but with centered line alignment
+                    // Same Width and IsPercent as the item amount, but with centered line alignment
                     // and far-side text.
                     _plTitle_Amt_Style = new TextStyle()
                     {
@@ -349,7 +349,7 @@ namespace ViceDisplay
                         TextFont = new System.Drawing.Font(FontName, 10f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new StringFormat()
                         {
                             Alignment = StringAlignment.Far,

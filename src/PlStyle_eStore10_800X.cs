@@ -83,7 +83,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Center,
@@ -107,8 +107,8 @@ namespace ViceDisplay
             {
                 if (_dgvItems_ItemName_Style == null)
                 {
-                    // The name width is 1f with IsPecent true, while the fixed-size columns here
-                    // use whole numbers with IsPecent false. Keep the flag and the value in step
+                    // The name width is 1f with IsPercent true, while the fixed-size columns here
+                    // use whole numbers with IsPercent false. Keep the flag and the value in step
                     // when changing either.
                     _dgvItems_ItemName_Style = new TextStyle()
                     {
@@ -116,7 +116,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Top,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Near,
@@ -140,7 +140,7 @@ namespace ViceDisplay
             {
                 if (_dgvItems_ItemNameAffix_Style == null)
                 {
-                    // The affix is drawn bold, red and Far-aligned in a 20-wide slot with IsPecent
+                    // The affix is drawn bold, red and Far-aligned in a 20-wide slot with IsPercent
                     // false, which sets it apart from the plain black name text.
                     _dgvItems_ItemNameAffix_Style = new TextStyle()
                     {
@@ -148,7 +148,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 9F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Red),
                         Align = TextAlign.Top,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Far,
@@ -180,7 +180,7 @@ namespace ViceDisplay
                         TextFont = new Font("微软雅黑", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Near,
@@ -204,15 +204,15 @@ namespace ViceDisplay
             {
                 if (_dgvItems_ItemQty_Style == null)
                 {
-                    // Quantity uses a fixed width of 50 with IsPecent false, whereas price and
-                    // amount both take 0.55 with IsPecent true.
+                    // Quantity uses a fixed width of 50 with IsPercent false, whereas price and
+                    // amount both take 0.55 with IsPercent true.
                     _dgvItems_ItemQty_Style = new TextStyle()
                     {
                         Width = 50f,
                         TextFont = new Font(FontName, 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Near,
@@ -244,7 +244,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Near,
@@ -289,7 +289,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 15F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Center,
@@ -314,14 +314,14 @@ namespace ViceDisplay
                 if (_plTotal_Amt_Style == null)
                 {
                     // The paid amount is the most prominent text in the panel: 15.25-point bold
-                    // red, Far-aligned, at width 0.9 with IsPecent true.
+                    // red, Far-aligned, at width 0.9 with IsPercent true.
                     _plTotal_Amt_Style = new TextStyle()
                     {
                         Width = 0.9f,
                         TextFont = new Font(FontName, 15.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Red),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Far,
@@ -366,7 +366,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = false,
+                        IsPercent = false,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Center,
@@ -398,7 +398,7 @@ namespace ViceDisplay
                         TextFont = new Font(FontName, 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,
-                        IsPecent = true,
+                        IsPercent = true,
                         TextFormat = new System.Drawing.StringFormat()
                         {
                             Alignment = System.Drawing.StringAlignment.Far,

@@ -9,11 +9,11 @@ namespace ViceDisplay
     public class TextStyle : IDisposable
     {
         /// <summary>
-        /// A share of the free width when IsPecent, else pixels.
+        /// A share of the free width when IsPercent, else pixels.
         /// </summary>
         public float Width { get; set; }
 
-        public bool IsPecent { get; set; }
+        public bool IsPercent { get; set; }
 
         public Font TextFont { get; set; }
 
