@@ -109,7 +109,7 @@ namespace ViceDisplay {
 				string operId = StartParam.OperId;
 				foreach (var item in paramData) {
 					cmd.CommandText = GetInsertSqlForServerDb(i);
-					para = GetParameteForServerDb(item.Key, item.Value, posId, operId, i);
+					para = GetParameterForServerDb(item.Key, item.Value, posId, operId, i);
 					cmd.Parameters.Clear();
 					foreach (var item2 in para) {
 						cmd.Parameters.Add(item2);
@@ -153,7 +153,7 @@ namespace ViceDisplay {
 			return string.Format(sb.ToString(), "_" + index);
 		}
 
-		private SqlParameter[] GetParameteForServerDb(string sys_var_id, string sys_var_value, string posId, string operId, int index) {
+		private SqlParameter[] GetParameterForServerDb(string sys_var_id, string sys_var_value, string posId, string operId, int index) {
 			SqlParameter[] sps = new SqlParameter[]{
 					new SqlParameter("@sys_var_id_"+index , sys_var_id),
 					new SqlParameter("@sys_var_name_"+index , ""),
@@ -183,7 +183,7 @@ namespace ViceDisplay {
 				string operId = StartParam.OperId;
 				foreach (var item in paramData) {
 					cmd.CommandText = GetInsertSqlForLocalDb(i);
-					para = GetParameteForLocalDb(item.Key, item.Value, posId, operId, i);
+					para = GetParameterForLocalDb(item.Key, item.Value, posId, operId, i);
 					cmd.Parameters.Clear();
 					foreach (var item2 in para) {
 						cmd.Parameters.Add(item2);
@@ -218,7 +218,7 @@ namespace ViceDisplay {
 			return string.Format(sb.ToString(), "_" + index);
 		}
 
-		private SQLiteParameter[] GetParameteForLocalDb(string sys_var_id, string sys_var_value, string posId, string operId, int index) {
+		private SQLiteParameter[] GetParameterForLocalDb(string sys_var_id, string sys_var_value, string posId, string operId, int index) {
 			SQLiteParameter[] sps = new SQLiteParameter[]{
 					new SQLiteParameter("@sys_var_id_"+index , sys_var_id),
 					new SQLiteParameter("@sys_var_name_"+index , ""),

@@ -85,7 +85,7 @@ namespace ViceDisplay {
 						if (this._frmSetting == null || this._frmSetting.IsDisposed) {
 							if (!_dManager.IsInit) {
 								this._frmSetting = new FrmSetting();
-								this._frmSetting.FrmClosedEvent += frmStting_FrmClosedEvent;
+								this._frmSetting.FrmClosedEvent += frmSetting_FrmClosedEvent;
 								this._frmSetting.Show();
 							}
 						}
@@ -130,7 +130,7 @@ namespace ViceDisplay {
 			}
 		}
 
-		private void frmStting_FrmClosedEvent(string obj) {
+		private void frmSetting_FrmClosedEvent(string obj) {
 			Form frm = this._frmSetting;
 			this._frmSetting = null;
 			try {

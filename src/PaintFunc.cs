@@ -50,7 +50,7 @@ namespace ViceDisplay
                 foreBrush = new SolidBrush(foreColor);
             RectangleF textRect =  new RectangleF();
             float textWidth = 0;
-            RectangleF afferRect = new RectangleF();
+            RectangleF affixRect = new RectangleF();
             foreach (PaintModel item in listModel)
             {
                 //计算文本绘制区域
@@ -87,8 +87,8 @@ namespace ViceDisplay
                 if (item.AffixModel != null)
                 {
                     // The affix fills the width carved out for it, right after the main text's share.
-                    afferRect = new RectangleF(x + textWidth, textRect.Y, item.AffixModel.TextStyle.Width, textRect.Height);
-                    Graphics.DrawString(item.AffixModel.Text, item.AffixModel.TextStyle.TextFont, item.AffixModel.TextStyle.FontBrush, afferRect, item.AffixModel.TextStyle.TextFormat);
+                    affixRect = new RectangleF(x + textWidth, textRect.Y, item.AffixModel.TextStyle.Width, textRect.Height);
+                    Graphics.DrawString(item.AffixModel.Text, item.AffixModel.TextStyle.TextFont, item.AffixModel.TextStyle.FontBrush, affixRect, item.AffixModel.TextStyle.TextFormat);
                     x += item.AffixModel.TextStyle.Width;
                 }
                 x += textWidth;//累加已绘制宽度Layout宽度

@@ -562,26 +562,26 @@ namespace ViceDisplay {
                 //测量找零的标题的宽高
                 SizeF zlTitle = e.Graphics.MeasureString(oddAmtTitle, oddAmtTitleFont);
                 //测量应收的标题,实收的标题,打折的标题,找零的标题的总高度
-                float titleHight = stTitle.Height + recAmtTitleMargin.Top + recAmtTitleMargin.Bottom + rtTitle.Height + realAmtTitleMargin.Top + realAmtTitleMargin.Bottom + scTitle.Height + preAmtTitleMargin.Top + preAmtTitleMargin.Bottom + zlTitle.Height + oddAmtTitleMargin.Top + oddAmtTitleMargin.Bottom;
+                float titleHeight = stTitle.Height + recAmtTitleMargin.Top + recAmtTitleMargin.Bottom + rtTitle.Height + realAmtTitleMargin.Top + realAmtTitleMargin.Bottom + scTitle.Height + preAmtTitleMargin.Top + preAmtTitleMargin.Bottom + zlTitle.Height + oddAmtTitleMargin.Top + oddAmtTitleMargin.Bottom;
 
                 //测量应收,实收,打折,找零的宽高
                 // An empty value is measured as a blank, as MeasureString gives an empty string no
                 // height, so it still takes its row's height and the later values stay by their titles.
-                SizeF stLable = e.Graphics.MeasureString(string.IsNullOrEmpty(recAmt) ? " " : recAmt, recAmtFont);
+                SizeF stLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(recAmt) ? " " : recAmt, recAmtFont);
                 SizeF rtLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(realAmt) ? " " : realAmt, realAmtFont);
                 SizeF scLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(preAmt) ? " " : preAmt, preAmtFont);
                 SizeF zlLabel = e.Graphics.MeasureString(string.IsNullOrEmpty(oddAmt) ? " " : oddAmt, oddAmtFont);
                 //的总高度
-                float labelHigth = stLable.Height + recAmtMargin.Top + recAmtMargin.Bottom + rtLabel.Height + realAmtMargin.Top + realAmtMargin.Bottom + scLabel.Height + preAmtMargin.Top + preAmtMargin.Bottom + zlLabel.Height + oddAmtMargin.Top + oddAmtMargin.Bottom;
+                float labelHeight = stLabel.Height + recAmtMargin.Top + recAmtMargin.Bottom + rtLabel.Height + realAmtMargin.Top + realAmtMargin.Bottom + scLabel.Height + preAmtMargin.Top + preAmtMargin.Bottom + zlLabel.Height + oddAmtMargin.Top + oddAmtMargin.Bottom;
 
                 //标题和标签谁的高度大
-                if (labelHigth < titleHight) {
+                if (labelHeight < titleHeight) {
                     // When the title column is taller, its height is used so that centring fits
                     // the whole block.
-                    labelHigth = titleHight;
+                    labelHeight = titleHeight;
                 }
                 //垂直找中间
-                float start = (this.Height - labelHigth) / 2;
+                float start = (this.Height - labelHeight) / 2;
                 //留空白
                 if (start > maxLocationY) {
                     // Example: with the default limit of 100, a start of 140 becomes 100, so on
@@ -627,7 +627,7 @@ namespace ViceDisplay {
                 startx_label = startx_title + realAmtTitleMargin.Right + rtTitle.Width + realAmtMargin.Left;
                 // Values use the same rule on their own chain, with value heights and value
                 // margins. A change to one column's margins does not shift the other column.
-                starty_label = starty_label + stLable.Height + recAmtMargin.Bottom + realAmtMargin.Top;
+                starty_label = starty_label + stLabel.Height + recAmtMargin.Bottom + realAmtMargin.Top;
 
                 //绘制实收的标题
                 if (!string.IsNullOrEmpty(realAmtTitle)) {

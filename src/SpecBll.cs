@@ -151,7 +151,7 @@ namespace ViceDisplay
                                     {
                                         try
                                         {
-                                            #region Init Voive
+                                            #region Init Voice
 
                                             if (voice != null)
                                             {

@@ -130,7 +130,7 @@ namespace ViceDisplay
                     // INSERT OR REPLACE lets a save overwrite a row that conflicts on a unique
                     // constraint instead of failing.
                     localCmd.CommandText = GetInsertSqlForLocalDb(index);
-                    p = GetParameteForLocalDb(keyValue.Key, keyValue.Value, tenantId, index);
+                    p = GetParameterForLocalDb(keyValue.Key, keyValue.Value, tenantId, index);
                     // Parameter names change with the index, so the previous key's parameters must
                     // be cleared before these are added.
                     localCmd.Parameters.Clear();
@@ -180,10 +180,10 @@ namespace ViceDisplay
             sbSql.Append("INSERT OR REPLACE INTO SysParms (TenantId,KeyId,KeyValue) ");
             sbSql.Append("values (@TenantId{0},@KeyId{0},@KeyValue{0}) ");
             // Index 2 yields "@TenantId_2", "@KeyId_2" and "@KeyValue_2". These must match the
-            // names built in GetParameteForLocalDb.
+            // names built in GetParameterForLocalDb.
             return string.Format(sbSql.ToString(), "_" + index.ToString());
         }
-        private SQLiteParameter[] GetParameteForLocalDb(string keyId, string keyValue, long tenantId, int index)
+        private SQLiteParameter[] GetParameterForLocalDb(string keyId, string keyValue, long tenantId, int index)
         {
             SQLiteParameter[] p = new SQLiteParameter[]
                  {
