@@ -25,7 +25,7 @@ namespace ViceDisplay {
 								string paramName = "@sys_var_id_" + paramIndex++;
 								sb.Append(paramName);
 								sb.Append(",");
-								cmd.Parameters.Add(new SqlParameter(paramName, (object)item ?? string.Empty));
+								cmd.Parameters.Add(new SqlParameter(paramName, item ?? string.Empty));
 							}
 							sb.Remove(sb.Length - 1, 1);
 							sb.Append(")");
@@ -65,7 +65,7 @@ namespace ViceDisplay {
 								string paramName = "@sys_var_id_" + paramIndex++;
 								sb.Append(paramName);
 								sb.Append(",");
-								cmd.Parameters.Add(new SQLiteParameter(paramName, (object)item ?? string.Empty));
+								cmd.Parameters.Add(new SQLiteParameter(paramName, item ?? string.Empty));
 							}
 							sb.Remove(sb.Length - 1, 1);
 							sb.Append(")");
@@ -92,7 +92,7 @@ namespace ViceDisplay {
 		}
 
 		public bool SaveParamToServerDb(Dictionary<string, string> paramData) {
-			bool flag = false;
+			bool isOk = false;
 			SqlTransaction tran = null;
 			SqlConnection conn = null;
 			SqlCommand cmd = null;
@@ -118,7 +118,7 @@ namespace ViceDisplay {
 					i++;
 				}
 				tran.Commit();
-				flag = true;
+				isOk = true;
 			} catch (Exception ex) {
 				if (tran != null) {
 					try {
@@ -134,7 +134,7 @@ namespace ViceDisplay {
 				} catch (Exception) {
 				}
 			}
-			return flag;
+			return isOk;
 		}
 
 		private string GetInsertSqlForServerDb(int index) {
@@ -166,7 +166,7 @@ namespace ViceDisplay {
 		}
 		
 		public bool SaveParamToLocalDb(Dictionary<string, string> paramData) {
-			bool flag = false;
+			bool isOk = false;
 			SQLiteTransaction tran = null;
 			SQLiteConnection conn = null;
 			SQLiteCommand cmd = null;
@@ -192,7 +192,7 @@ namespace ViceDisplay {
 					i++;
 				}
 				tran.Commit();
-				flag = true;
+				isOk = true;
 			} catch (Exception ex) {
 				if (tran != null) {
 					try {
@@ -208,7 +208,7 @@ namespace ViceDisplay {
 				} catch (Exception) {
 				}
 			}
-			return flag;
+			return isOk;
 		}
 
 		private string GetInsertSqlForLocalDb(int index) {
