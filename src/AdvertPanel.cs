@@ -134,12 +134,10 @@ namespace ViceDisplay
         /// <returns></returns>
         private bool HaveAdvert()
         {
-            bool result;
             lock (advertListLock)
             {
-                result = advertList != null && advertList.Count > 0;
+                return advertList != null && advertList.Count > 0;
             }
-            return result;
         }
 
         #endregion

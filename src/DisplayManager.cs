@@ -23,12 +23,10 @@ namespace ViceDisplay
         {
             get
             {
-                bool result = false;
                 lock (this._dicFrmDisplayLock)
                 {
-                    result = _dicFrmDisplay.Count > 0;
+                    return _dicFrmDisplay.Count > 0;
                 }
-                return result;
             }
         }
 

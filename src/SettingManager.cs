@@ -34,12 +34,10 @@ namespace ViceDisplay
             {
                 // The lock guards only the reference swap. The returned object is shared, and
                 // edits to it are seen by every caller.
-                SettingParam ret = null;
                 lock (_settingParamLock)
                 {
-                    ret = _settingParam;
+                    return _settingParam;
                 }
-                return ret;
             }
             set
             {

@@ -22,12 +22,10 @@ namespace ViceDisplay
         {
             get
             {
-                var retVal = false;
                 lock (_isUseViceLock)
                 {
-                    retVal = _isUseVice;
+                    return _isUseVice;
                 }
-                return retVal;
             }
             set
             {
@@ -47,12 +45,10 @@ namespace ViceDisplay
         {
             get
             {
-                var retVal = false;
                 lock (_isFullScreenPlayLock)
                 {
-                    retVal = _isFullScreenPlay;
+                    return _isFullScreenPlay;
                 }
-                return retVal;
             }
             set
             {
@@ -72,12 +68,10 @@ namespace ViceDisplay
         {
             get
             {
-                var retVal = false;
                 lock (_isUseItemPicLock)
                 {
-                    retVal = _isUseItemPic;
+                    return _isUseItemPic;
                 }
-                return retVal;
             }
             set
             {
@@ -186,12 +180,10 @@ namespace ViceDisplay
         {
             get
             {
-                string retVal = string.Empty;
                 lock (_bkgPicPathLock)
                 {
-                    retVal = _bkgPicPath;
+                    return _bkgPicPath;
                 }
-                return retVal;
             }
             set 
             {
@@ -277,8 +269,7 @@ namespace ViceDisplay
                     {
                         foreach (var item in _playFileList)
                         {
-                            var tmpVal = item;
-                            retValList.Add(tmpVal);
+                            retValList.Add(item);
                         }
                     }
                 }
@@ -291,8 +282,7 @@ namespace ViceDisplay
                 {
                     foreach (var item in value)
                     {
-                        var tmpVal = item;
-                        tmpValList.Add(tmpVal);
+                        tmpValList.Add(item);
                     }
                 }
                 lock (_playFileListLock)
@@ -400,7 +390,7 @@ namespace ViceDisplay
             // stays in range even if a shorter list was set since the last call. For example,
             // index 5 with 3 files returns file 2. An empty list returns string.Empty and leaves
             // the index unchanged. Setting a new list does not reset the index.
-            string retVal = string.Empty; ;
+            string retVal = string.Empty;
             lock (_playFileListLock)
             {
                 if (_playFileList != null && _playFileList.Count > 0)
@@ -430,8 +420,7 @@ namespace ViceDisplay
                     {
                         foreach (var item in _advertList)
                         {
-                            var tmpVal = item;
-                            retValList.Add(tmpVal);
+                            retValList.Add(item);
                         }
                     }
                    
@@ -445,8 +434,7 @@ namespace ViceDisplay
                 {
                     foreach (var item in value)
                     {
-                        var tmpVal = item;
-                        tmpValList.Add(tmpVal);
+                        tmpValList.Add(item);
                     }
                 }
                 lock (_advertListLock)
@@ -503,12 +491,10 @@ namespace ViceDisplay
         {
             get
             {
-                bool retVal = false;
                 lock (_isShowItemInforLock)
                 {
-                    retVal = _isShowItemInfor;
+                    return _isShowItemInfor;
                 }
-                return retVal;
             }
             set
             {
