@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -55,7 +54,7 @@ namespace ViceDisplay
             {
                 //计算文本绘制区域
                 if (item.TextStyle.IsPercent)
-                    textWidth = Convert.ToSingle((availableWidth - alwaysWidth) * item.TextStyle.Width);//基于布局模式绘制
+                    textWidth = (availableWidth - alwaysWidth) * item.TextStyle.Width;//基于布局模式绘制
                 else
                     textWidth = item.TextStyle.Width;
 

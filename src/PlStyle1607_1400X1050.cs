@@ -122,7 +122,7 @@ namespace ViceDisplay
                 {
                     _dgvItems_Price_Style = new TextStyle()
                     {
-                        Width = (float)0.55,
+                        Width = 0.55f,
                         TextFont = new Font(FontName, 9, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
@@ -178,7 +178,7 @@ namespace ViceDisplay
                     // columns are centred vertically.
                     _dgvItems_Amt_Style = new TextStyle()
                     {
-                        Width = (float)0.8,
+                        Width = 0.8f,
                         TextFont = new Font(FontName, 11, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Bottom,
@@ -238,8 +238,8 @@ namespace ViceDisplay
                     // against the black title.
                     _plTotal_Amt_Style = new TextStyle()
                     {
-                        Width = (float)0.9,
-                        TextFont = new Font(FontName, (float)15.25, FontStyle.Bold, GraphicsUnit.Point, 134),
+                        Width = 0.9f,
+                        TextFont = new Font(FontName, 15.25f, FontStyle.Bold, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Red),
                         Align = TextAlign.Center,
                         IsPercent = true,
@@ -297,7 +297,7 @@ namespace ViceDisplay
                     // column.
                     _plTitle_Amt_Style = new TextStyle()
                     {
-                        Width = (float)0.8,
+                        Width = 0.8f,
                         TextFont = new Font(FontName, 10, FontStyle.Regular, GraphicsUnit.Point, 134),
                         FontBrush = new SolidBrush(Color.Black),
                         Align = TextAlign.Center,

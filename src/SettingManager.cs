@@ -340,7 +340,7 @@ namespace ViceDisplay
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
                         // A value that is not a decimal falls back to 1.5.
-                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5); //图片播放速度
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m); //图片播放速度
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -560,7 +560,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5); //图片播放速度
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m); //图片播放速度
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -676,7 +676,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5); //图片播放速度
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m); //图片播放速度
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -775,7 +775,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5);
+                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -878,7 +878,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5);
+                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1029,7 +1029,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5);
+                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1133,7 +1133,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5);
+                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1238,7 +1238,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5);
+                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
@@ -1427,7 +1427,7 @@ namespace ViceDisplay
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], (decimal)1.5); //图片播放速度
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m); //图片播放速度
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
