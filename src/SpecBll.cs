@@ -132,60 +132,55 @@ namespace ViceDisplay
         /// </summary>
         public static void PlaySounds(string soundsText, int speed, int type)
         {
-            ParameterizedThreadStart paraStart = null;
             try
             {
                 if (soundsText != null && !string.IsNullOrEmpty(soundsText.Trim()))
                 {
-                    if (paraStart == null)
-                    {
-                        paraStart = new ParameterizedThreadStart(
-                            delegate(object obj)
+                    ParameterizedThreadStart paraStart = new ParameterizedThreadStart(
+                        delegate(object obj)
+                        {
+                            string sText = obj as string;
+                            if (!string.IsNullOrEmpty(sText))
                             {
-                                string sText = obj as string;
-                                if (!string.IsNullOrEmpty(sText))
+                                // The lock makes each call stop the previous voice before a
+                                // new one starts, so announcements do not overlap.
+                                lock (voiceLock)
                                 {
-                                    // The lock makes each call stop the previous voice before a
-                                    // new one starts, so announcements do not overlap.
-                                    lock (voiceLock)
+                                    try
                                     {
-                                        try
+                                        #region Init Voice
+
+                                        if (voice != null)
                                         {
-                                            #region Init Voice
 
-                                            if (voice != null)
-                                            {
-
-                                                // Silencing and purging the old voice cuts off its
-                                                // pending async speech; without this the old and new
-                                                // text would both play.
-                                                voice.Pause();
-                                                voice.Volume = 0;
-                                                voice.Speak(string.Empty, SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak);
-                                                voice.Resume();
-                                            }
-                                            voice = new SpVoice();
-                                            voice.Rate = speed;
-                                            voice.Voice = voice.GetVoices(string.Empty, string.Empty).Item(type);
-
-
-                                            #endregion
-
-                                            voice.Speak(sText, SpeechVoiceSpeakFlags.SVSFDefault | SpeechVoiceSpeakFlags.SVSFlagsAsync);
+                                            // Silencing and purging the old voice cuts off its
+                                            // pending async speech; without this the old and new
+                                            // text would both play.
+                                            voice.Pause();
+                                            voice.Volume = 0;
+                                            voice.Speak(string.Empty, SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak);
+                                            voice.Resume();
                                         }
-                                        catch (Exception ex)
-                                        {
-                                            // Dropping the voice after a failure means the next
-                                            // call builds a fresh one without trying to stop a
-                                            // broken instance.
-                                            voice = null;
-                                            LogWriter.WriteErrLog(ex);
-                                        }
+                                        voice = new SpVoice();
+                                        voice.Rate = speed;
+                                        voice.Voice = voice.GetVoices(string.Empty, string.Empty).Item(type);
+
+
+                                        #endregion
+
+                                        voice.Speak(sText, SpeechVoiceSpeakFlags.SVSFDefault | SpeechVoiceSpeakFlags.SVSFlagsAsync);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        // Dropping the voice after a failure means the next
+                                        // call builds a fresh one without trying to stop a
+                                        // broken instance.
+                                        voice = null;
+                                        LogWriter.WriteErrLog(ex);
                                     }
                                 }
-                            });
-
-                    }
+                            }
+                        });
                     Thread soundsThread = new Thread(paraStart);
                     soundsThread.Start(soundsText.Trim());
                 }
