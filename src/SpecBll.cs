@@ -21,7 +21,7 @@ namespace ViceDisplay
         private static SpVoice voice;
 
         private static object voiceLock = new object();
-        private static Thread ssiItemsThread = null;
+        private static Thread showSpecItemsThread = null;
 
 
         #region "AnalyzeData"
@@ -41,19 +41,19 @@ namespace ViceDisplay
             {
                 if (data != null && !string.IsNullOrEmpty(data.Trim()))
                 {
-                    char itemsSplit = (char)1;
+                    char valueSplit = (char)1;
 
-                    char itemsSplit2 = (char)2;
+                    char itemsSplit = (char)2;
 
                     char dataSplit = '\u0003';
                     string[] dataList = data.Split(dataSplit);
                     if (dataList.Length > 0 && dataList[0] != null && !string.IsNullOrEmpty(dataList[0].Trim()))
                     {
 
-                        string[] itemsList = dataList[0].Split(itemsSplit2);
+                        string[] itemsList = dataList[0].Split(itemsSplit);
                         foreach (string item in itemsList)
                         {
-                            string[] itemValues = item.Split(itemsSplit);
+                            string[] itemValues = item.Split(valueSplit);
                             // Needs at least five fields (number, name, picture, price, offer
                             // price); shorter items are skipped without notice.
                             if (itemValues.Length > 4)
@@ -204,11 +204,11 @@ namespace ViceDisplay
             try
             {
                 #region 停止线程
-                if (ssiItemsThread != null)
+                if (showSpecItemsThread != null)
                 {
                     try
                     {
-                        ssiItemsThread.Abort();
+                        showSpecItemsThread.Abort();
                     }
                     catch
                     {
@@ -216,13 +216,14 @@ namespace ViceDisplay
                 }
                 #endregion
 
-                ssiItemsThread = new Thread(SSIThreadRun);
-                ssiItemsThread.IsBackground = true;
+                showSpecItemsThread = new Thread(ShowSpecItemsThreadRun);
+                showSpecItemsThread.IsBackground = true;
 
-                // Parameters are packed in this exact order; SSIThreadRun unpacks them by index.
+                // Parameters are packed in this exact order; ShowSpecItemsThreadRun unpacks them by
+                // index.
                 object objPara = new object[] { specList, pageSize, speed, callBack };
 
-                ssiItemsThread.Start(objPara);
+                showSpecItemsThread.Start(objPara);
                 HasSpecItems = true;
                 return true;
             }
@@ -238,7 +239,7 @@ namespace ViceDisplay
         /// page. pageSize must be above zero, or every page is empty and the index never advances
         /// usefully.
         /// </summary>
-        private static void SSIThreadRun(object obj)
+        private static void ShowSpecItemsThreadRun(object obj)
         {
             SpecPageData specData;
             Action<SpecPageData> callBack = null;
@@ -340,17 +341,17 @@ namespace ViceDisplay
         /// </summary>
         public static void AbortSpecItems()
         {
-            if (ssiItemsThread != null)
+            if (showSpecItemsThread != null)
             {
                 try
                 {
-                    ssiItemsThread.Abort();
+                    showSpecItemsThread.Abort();
                 }
                 catch
                 {
                 }
                 HasSpecItems = false;
-                ssiItemsThread = null;
+                showSpecItemsThread = null;
             }
         }
         #endregion
