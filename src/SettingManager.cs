@@ -133,7 +133,7 @@ namespace ViceDisplay
         public SettingParam GetSetting()
         {
             // Returns null when the current edition matches no branch. Callers must handle that.
-            SettingParam ts = null;
+            SettingParam setting = null;
             if (StartParam.ProductVer == ProductVerType.ZM9
                 || StartParam.ProductVer == ProductVerType.BALV3
                 || StartParam.ProductVer == ProductVerType.FSV9
@@ -143,41 +143,41 @@ namespace ViceDisplay
             {
                 // The ZM9 loader serves six editions. BALV3 and BALV8 skip full_item_infor inside
                 // it.
-                ts = LoadZM9Setting();
+                setting = LoadZM9Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.TDLS
                 || StartParam.ProductVer == ProductVerType.TDCY)
             {
-                ts = LoadTDSetting();
+                setting = LoadTDSetting();
             }
             else if (StartParam.ProductVer == ProductVerType.HBPOSEV9)
             {
-                ts = LoadHBPOSEV9Setting();
+                setting = LoadHBPOSEV9Setting();
                 // This edition always enables the screen, overriding whatever the XML held. This
                 // relies on the loader returning a non-null object, which it always does.
-                ts.IsUseVice = true; //不管什么情况 都开启外置屏
+                setting.IsUseVice = true; //不管什么情况 都开启外置屏
             }
             else if (StartParam.ProductVer == ProductVerType.EBEAUTY5)
             {
-                ts = LoadEBEAUTY5Setting();
+                setting = LoadEBEAUTY5Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.ISSYYTPROV3)
             {
-                ts = LoadISSYYTPROV3Setting();
+                setting = LoadISSYYTPROV3Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.STOREV8
                 || StartParam.ProductVer == ProductVerType.SXPOS8
                 )
             {
-                ts = LoadSTOREV8Setting();
+                setting = LoadSTOREV8Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.ESHOP5)
             {
-                ts = LoadESHOP5Setting();
+                setting = LoadESHOP5Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.ZM10)
             {
-                ts = LoadZM10Setting();
+                setting = LoadZM10Setting();
             }
             else if (StartParam.ProductVer == ProductVerType.STOREV9
                 || StartParam.ProductVer == ProductVerType.EWEIGHT5
@@ -187,16 +187,16 @@ namespace ViceDisplay
             {
                 // Five editions share one XML-only loader. Its save counterpart is
                 // SaveCommonSetting.
-                ts = LoadCommonSetting();
+                setting = LoadCommonSetting();
                 if (StartParam.ProductVer == ProductVerType.ESTORE10)
                 {
                     // For ESTORE10 the item list is always shown, overriding the stored flag. This
                     // flag is not read from full_item_infor for this edition.
-                    ts.IsShowItemList = true;
+                    setting.IsShowItemList = true;
                 }
             }
 
-            return ts;
+            return setting;
         }
 
 
@@ -707,7 +707,7 @@ namespace ViceDisplay
         {
             // This edition keeps every value, including the screen switches, in the XML file. No
             // database is consulted.
-            SettingParam ts = new SettingParam();
+            SettingParam setting = new SettingParam();
             try
             {
                 List<string> plist = new List<string>();
@@ -733,61 +733,61 @@ namespace ViceDisplay
                     List<string> templist = null;
                     if (dict.TryGetValue("play", out templist))
                     {
-                        ts.PlayFileList = CheckPlayFileFormat(templist);
+                        setting.PlayFileList = CheckPlayFileFormat(templist);
                     }
                     if (dict.TryGetValue("advert", out templist))
                     {
-                        ts.AdvertList = templist;
+                        setting.AdvertList = templist;
                     }
                     if (dict.TryGetValue("bkgpic", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.BkgPicPath = templist[templist.Count - 1];
+                        setting.BkgPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("qr_code", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
 
-                        ts.QRCodePath = templist[templist.Count - 1];
+                        setting.QRCodePath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("logo", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.LogoPath = templist[templist.Count - 1];
+                        setting.LogoPath = templist[templist.Count - 1];
 
                     }
                     if (dict.TryGetValue("welcome", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.WelcomeMsg = templist[templist.Count - 1];
+                        setting.WelcomeMsg = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("double_module", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseVice = templist[templist.Count - 1] == "1";
+                        setting.IsUseVice = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("double_fullscreen", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsFullScreenPlay = templist[templist.Count - 1] == "1";
+                        setting.IsFullScreenPlay = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("display_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseItemPic = templist[templist.Count - 1] == "1";
+                        setting.IsUseItemPic = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("show_item_list", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemList = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemList = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicFormat = templist[templist.Count - 1];
+                        setting.ItemPicFormat = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("path_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicPath = templist[templist.Count - 1];
+                        setting.ItemPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("full_item_infor", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemInfor = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemInfor = templist[templist.Count - 1] == "1";
                     }
                 }
 
@@ -797,7 +797,7 @@ namespace ViceDisplay
                 LogWriter.WriteErrLog(exp);
             }
 
-            return ts;
+            return setting;
         }
 
 
@@ -810,7 +810,7 @@ namespace ViceDisplay
         {
             // XML first. Result 1 falls back to the "pos" section of the legacy INI, which
             // supplies only the screen switch and the two lists.
-            SettingParam ts = new SettingParam();
+            SettingParam setting = new SettingParam();
             try
             {
                 List<string> plist = new List<string>();
@@ -836,68 +836,68 @@ namespace ViceDisplay
                     List<string> templist = null;
                     if (dict.TryGetValue("play", out templist))
                     {
-                        ts.PlayFileList = CheckPlayFileFormat(templist);
+                        setting.PlayFileList = CheckPlayFileFormat(templist);
                     }
                     if (dict.TryGetValue("advert", out templist))
                     {
-                        ts.AdvertList = templist;
+                        setting.AdvertList = templist;
                     }
                     if (dict.TryGetValue("bkgpic", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.BkgPicPath = templist[templist.Count - 1];
+                        setting.BkgPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("qr_code", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
 
-                        ts.QRCodePath = templist[templist.Count - 1];
+                        setting.QRCodePath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("logo", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.LogoPath = templist[templist.Count - 1];
+                        setting.LogoPath = templist[templist.Count - 1];
 
                     }
                     if (dict.TryGetValue("welcome", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.WelcomeMsg = templist[templist.Count - 1];
+                        setting.WelcomeMsg = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("double_module", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseVice = templist[templist.Count - 1] == "1";
+                        setting.IsUseVice = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("double_fullscreen", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsFullScreenPlay = templist[templist.Count - 1] == "1";
+                        setting.IsFullScreenPlay = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("display_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseItemPic = templist[templist.Count - 1] == "1";
+                        setting.IsUseItemPic = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("show_item_list", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemList = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemList = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicFormat = templist[templist.Count - 1];
+                        setting.ItemPicFormat = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("path_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicPath = templist[templist.Count - 1];
+                        setting.ItemPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("full_item_infor", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemInfor = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemInfor = templist[templist.Count - 1] == "1";
                     }
 
                 }
                 else if (nRet == 1)//当读取配置失败时
                 {
                     // Trim before comparing, so " 1 " in the INI still enables the screen.
-                    ts.IsUseVice = IniFile.GetLocalSysParam("pos", "double_module", "", StartParam.IniFilePath).Trim() == "1";
+                    setting.IsUseVice = IniFile.GetLocalSysParam("pos", "double_module", "", StartParam.IniFilePath).Trim() == "1";
                     //播放文件列表
                     string playfilestr = IniFile.GetLocalSysParam("pos", "player_list", "", StartParam.IniFilePath);
                     playfilestr = playfilestr.Trim();
@@ -919,7 +919,7 @@ namespace ViceDisplay
                                 }
                             }
                         }
-                        ts.PlayFileList = filelist;
+                        setting.PlayFileList = filelist;
                     }
 
                     //广告列表
@@ -938,7 +938,7 @@ namespace ViceDisplay
                                 filelist.Add(psubs.Trim());
                             }
                         }
-                        ts.AdvertList = filelist;
+                        setting.AdvertList = filelist;
                     }
                 }
 
@@ -948,7 +948,7 @@ namespace ViceDisplay
                 LogWriter.WriteErrLog(exp);
             }
 
-            return ts;
+            return setting;
         }
 
 
@@ -960,7 +960,7 @@ namespace ViceDisplay
         private SettingParam LoadESHOP5Setting()
         {
             // XML only. If the read fails, all fields stay at their defaults.
-            SettingParam ts = new SettingParam();
+            SettingParam setting = new SettingParam();
             try
             {
                 List<string> plist = new List<string>();
@@ -987,61 +987,61 @@ namespace ViceDisplay
                     List<string> templist = null;
                     if (dict.TryGetValue("play", out templist))
                     {
-                        ts.PlayFileList = CheckPlayFileFormat(templist);
+                        setting.PlayFileList = CheckPlayFileFormat(templist);
                     }
                     if (dict.TryGetValue("advert", out templist))
                     {
-                        ts.AdvertList = templist;
+                        setting.AdvertList = templist;
                     }
                     if (dict.TryGetValue("bkgpic", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.BkgPicPath = templist[templist.Count - 1];
+                        setting.BkgPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("qr_code", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
 
-                        ts.QRCodePath = templist[templist.Count - 1];
+                        setting.QRCodePath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("logo", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.LogoPath = templist[templist.Count - 1];
+                        setting.LogoPath = templist[templist.Count - 1];
 
                     }
                     if (dict.TryGetValue("welcome", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.WelcomeMsg = templist[templist.Count - 1];
+                        setting.WelcomeMsg = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("double_module", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseVice = templist[templist.Count - 1] == "1";
+                        setting.IsUseVice = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("double_fullscreen", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsFullScreenPlay = templist[templist.Count - 1] == "1";
+                        setting.IsFullScreenPlay = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("display_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseItemPic = templist[templist.Count - 1] == "1";
+                        setting.IsUseItemPic = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("show_item_list", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemList = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemList = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicFormat = templist[templist.Count - 1];
+                        setting.ItemPicFormat = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("path_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicPath = templist[templist.Count - 1];
+                        setting.ItemPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("full_item_infor", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemInfor = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemInfor = templist[templist.Count - 1] == "1";
                     }
 
                 }
@@ -1053,7 +1053,7 @@ namespace ViceDisplay
                 LogWriter.WriteErrLog(exp);
             }
 
-            return ts;
+            return setting;
         }
 
 
@@ -1064,7 +1064,7 @@ namespace ViceDisplay
         private SettingParam LoadISSYYTPROV3Setting()
         {
             // XML only. If the read fails, all fields stay at their defaults.
-            SettingParam ts = new SettingParam();
+            SettingParam setting = new SettingParam();
             try
             {
                 List<string> plist = new List<string>();
@@ -1091,61 +1091,61 @@ namespace ViceDisplay
                     List<string> templist = null;
                     if (dict.TryGetValue("play", out templist))
                     {
-                        ts.PlayFileList = CheckPlayFileFormat(templist);
+                        setting.PlayFileList = CheckPlayFileFormat(templist);
                     }
                     if (dict.TryGetValue("advert", out templist))
                     {
-                        ts.AdvertList = templist;
+                        setting.AdvertList = templist;
                     }
                     if (dict.TryGetValue("bkgpic", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.BkgPicPath = templist[templist.Count - 1];
+                        setting.BkgPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("qr_code", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
 
-                        ts.QRCodePath = templist[templist.Count - 1];
+                        setting.QRCodePath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("logo", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.LogoPath = templist[templist.Count - 1];
+                        setting.LogoPath = templist[templist.Count - 1];
 
                     }
                     if (dict.TryGetValue("welcome", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.WelcomeMsg = templist[templist.Count - 1];
+                        setting.WelcomeMsg = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("double_module", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseVice = templist[templist.Count - 1] == "1";
+                        setting.IsUseVice = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("double_fullscreen", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsFullScreenPlay = templist[templist.Count - 1] == "1";
+                        setting.IsFullScreenPlay = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("display_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseItemPic = templist[templist.Count - 1] == "1";
+                        setting.IsUseItemPic = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("show_item_list", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemList = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemList = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicFormat = templist[templist.Count - 1];
+                        setting.ItemPicFormat = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("path_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicPath = templist[templist.Count - 1];
+                        setting.ItemPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("full_item_infor", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemInfor = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemInfor = templist[templist.Count - 1] == "1";
                     }
 
                 }
@@ -1157,7 +1157,7 @@ namespace ViceDisplay
                 LogWriter.WriteErrLog(exp);
             }
 
-            return ts;
+            return setting;
         }
 
 
@@ -1171,7 +1171,7 @@ namespace ViceDisplay
         {
             // XML first. Result 1 falls back to the "device" section of the INI for the two lists,
             // and turns the screen on.
-            SettingParam ts = new SettingParam();
+            SettingParam setting = new SettingParam();
             try
             {
                 List<string> plist = new List<string>();
@@ -1196,64 +1196,64 @@ namespace ViceDisplay
                     List<string> templist = null;
                     if (dict.TryGetValue("play", out templist))
                     {
-                        ts.PlayFileList = CheckPlayFileFormat(templist);
+                        setting.PlayFileList = CheckPlayFileFormat(templist);
                     }
                     if (dict.TryGetValue("advert", out templist))
                     {
-                        ts.AdvertList = templist;
+                        setting.AdvertList = templist;
                     }
                     if (dict.TryGetValue("bkgpic", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.BkgPicPath = templist[templist.Count - 1];
+                        setting.BkgPicPath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("qr_code", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
 
-                        ts.QRCodePath = templist[templist.Count - 1];
+                        setting.QRCodePath = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("logo", out templist) && templist != null && templist.Count > 0 && SISString.CheckPic(templist[templist.Count - 1]))
                     {
-                        ts.LogoPath = templist[templist.Count - 1];
+                        setting.LogoPath = templist[templist.Count - 1];
 
                     }
                     if (dict.TryGetValue("welcome", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.WelcomeMsg = templist[templist.Count - 1];
+                        setting.WelcomeMsg = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("double_module", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseVice = templist[templist.Count - 1] == "1";
+                        setting.IsUseVice = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("double_fullscreen", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsFullScreenPlay = templist[templist.Count - 1] == "1";
+                        setting.IsFullScreenPlay = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("display_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsUseItemPic = templist[templist.Count - 1] == "1";
+                        setting.IsUseItemPic = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("show_item_list", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.IsShowItemList = templist[templist.Count - 1] == "1";
+                        setting.IsShowItemList = templist[templist.Count - 1] == "1";
                     }
                     if (dict.TryGetValue("play_pic_speed", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
+                        setting.PlayPicSpeed = SISString.TryToDecimal(templist[templist.Count - 1], 1.5m);
                     }
                     if (dict.TryGetValue("format_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicFormat = templist[templist.Count - 1];
+                        setting.ItemPicFormat = templist[templist.Count - 1];
                     }
                     if (dict.TryGetValue("path_item_pic", out templist) && templist != null && templist.Count > 0)
                     {
-                        ts.ItemPicPath = templist[templist.Count - 1];
+                        setting.ItemPicPath = templist[templist.Count - 1];
                     }
                 }
                 else if (nRet == 1)//当读取配置失败时
                 {
                     // When the XML read falls back to the INI, this edition forces the screen on,
                     // whatever the INI holds.
-                    ts.IsUseVice = true;
+                    setting.IsUseVice = true;
                     //播放文件列表
                     string playfilestr = IniFile.GetLocalSysParam("device", "player_list", "", StartParam.IniFilePath);
                     playfilestr = playfilestr.Trim();
@@ -1271,7 +1271,7 @@ namespace ViceDisplay
                                 }
                             }
                         }
-                        ts.PlayFileList = filelist;
+                        setting.PlayFileList = filelist;
                     }
 
                     //广告列表
@@ -1288,7 +1288,7 @@ namespace ViceDisplay
                                 filelist.Add(psubs.Trim());
                             }
                         }
-                        ts.AdvertList = filelist;
+                        setting.AdvertList = filelist;
                     }
                 }
 
@@ -1298,7 +1298,7 @@ namespace ViceDisplay
                 LogWriter.WriteErrLog(exp);
             }
 
-            return ts;
+            return setting;
         }
 
 
