@@ -49,9 +49,9 @@ namespace ViceDisplay
         private string tempAdvertStr = null;
         private string advertText = string.Empty;
 
-        private SizeF delSizeF = SizeF.Empty;
-        private PointF delPointF = PointF.Empty;
-        private string delText = string.Empty;
+        private SizeF defSizeF = SizeF.Empty;
+        private PointF defPointF = PointF.Empty;
+        private string defText = string.Empty;
         #endregion
 
         #region 属性
@@ -360,17 +360,17 @@ namespace ViceDisplay
         {
             if (this.Created && !this.IsDisposed)
             {
-                delText = defaultText;
-                if (!string.IsNullOrEmpty(delText))
+                defText = defaultText;
+                if (!string.IsNullOrEmpty(defText))
                 {
-                    delSizeF = e.Graphics.MeasureString(delText, this.Font);
+                    defSizeF = e.Graphics.MeasureString(defText, this.Font);
                     // Default text is centred and static, and is drawn on every paint whatever
                     // userRefresh is.
-                    delPointF.X = (this.Width - delSizeF.Width) / 2.0f;
-                    delPointF.Y = (this.Height - delSizeF.Height) / 2.0f;
+                    defPointF.X = (this.Width - defSizeF.Width) / 2.0f;
+                    defPointF.Y = (this.Height - defSizeF.Height) / 2.0f;
                     using (brush = new System.Drawing.SolidBrush(this.ForeColor))
                     {
-                        e.Graphics.DrawString(delText, this.Font, brush, delPointF);
+                        e.Graphics.DrawString(defText, this.Font, brush, defPointF);
                     }
                 }
             }

@@ -177,7 +177,7 @@ namespace ViceDisplay.Tests
             using (ViceRun run = Show("welcome=Welcome"))
             {
                 AdvertPanel ticker = Read(f => ViceRun.Find<AdvertPanel>(f, "plAdvert"));
-                Assert.True(ViceRun.WaitFor(() => (string)ViceRun.Field(ticker, "delText") == "Welcome", 3000));
+                Assert.True(ViceRun.WaitFor(() => (string)ViceRun.Field(ticker, "defText") == "Welcome", 3000));
             }
         }
 
