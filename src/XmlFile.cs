@@ -14,10 +14,10 @@ namespace ViceDisplay
         /// <summary>
         /// 读取对应名称的项
         /// </summary>
-        /// <param name="noteName">节点名称</param>
+        /// <param name="nodeNames">节点名称</param>
         /// <param name="param">返回值</param>
         /// <returns></returns>
-        public static int Read(List<string> noteName, out Dictionary<string, List<string>> param)
+        public static int Read(List<string> nodeNames, out Dictionary<string, List<string>> param)
         {
             int result = 0;
             param = new Dictionary<string, List<string>>();
@@ -25,7 +25,7 @@ namespace ViceDisplay
             {
                 if (File.Exists(StartParam.XmlFilePath))//判断文件是否存在
                 {
-                    if (noteName != null && noteName.Count > 0)
+                    if (nodeNames != null && nodeNames.Count > 0)
                     {
                         // Clears read-only or hidden attributes so a file left read-only does not
                         // stop later loads or saves.
@@ -38,22 +38,22 @@ namespace ViceDisplay
                         {
                             XmlNodeList oNodeList;
                             List<string> tempList;
-                            string noteKey;
-                            foreach (string noteType in noteName)
+                            string nodeKey;
+                            foreach (string nodeName in nodeNames)
                             {
                                 // Keys are trimmed and lower-cased, so "Color " and "color" ask
                                 // for the same list; blank or duplicate names are skipped.
-                                if (noteType != null && !string.IsNullOrEmpty(noteType.Trim()))
+                                if (nodeName != null && !string.IsNullOrEmpty(nodeName.Trim()))
                                 {
-                                    noteKey = noteType.Trim().ToLower();
-                                    if (!param.ContainsKey(noteKey))
+                                    nodeKey = nodeName.Trim().ToLower();
+                                    if (!param.ContainsKey(nodeKey))
                                     {
                                         // Key "color" looks for a "colors" element and, inside the
                                         // last such element, every descendant "color" entry.
-                                        oNodeList = oSettingList[oSettingList.Count - 1].SelectNodes("descendant::" + noteKey + "s");
+                                        oNodeList = oSettingList[oSettingList.Count - 1].SelectNodes("descendant::" + nodeKey + "s");
                                         if (oNodeList != null && oNodeList.Count > 0)
                                         {
-                                            XmlNodeList sNodeList = oNodeList[oNodeList.Count - 1].SelectNodes("descendant::" + noteKey);
+                                            XmlNodeList sNodeList = oNodeList[oNodeList.Count - 1].SelectNodes("descendant::" + nodeKey);
                                             if (sNodeList != null && sNodeList.Count > 0)
                                             {
                                                 tempList = new List<string>();
@@ -69,11 +69,11 @@ namespace ViceDisplay
                                                         tempList.Add(sub.InnerText.Trim());
                                                     }
                                                 }
-                                                if (param.ContainsKey(noteKey))
+                                                if (param.ContainsKey(nodeKey))
                                                 {
-                                                    param.Remove(noteKey);
+                                                    param.Remove(nodeKey);
                                                 }
-                                                param.Add(noteKey, tempList);
+                                                param.Add(nodeKey, tempList);
                                             }
                                         }
                                     }
