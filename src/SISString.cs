@@ -78,8 +78,8 @@ namespace ViceDisplay
             {
                 // The dot is escaped and the pattern is anchored at the end, so "a.jpg.txt" fails
                 // and "photo.JPG " passes.
-                string refpath = @"\.(jpg|jpeg|png|bmp)$";
-                Regex re = new Regex(refpath);
+                string pattern = @"\.(jpg|jpeg|png|bmp)$";
+                Regex re = new Regex(pattern);
                 if (re.IsMatch(path.ToLower().Trim())) result = true;
             }
             return result;
@@ -90,8 +90,8 @@ namespace ViceDisplay
             bool result = false;
             if (path != null && !string.IsNullOrEmpty(path.Trim()))
             {
-                string refpath = @"\.(mp4|avi|wmv)$";
-                Regex re = new Regex(refpath);
+                string pattern = @"\.(mp4|avi|wmv)$";
+                Regex re = new Regex(pattern);
                 if (re.IsMatch(path.ToLower().Trim())) result = true;
             }
             return result;
@@ -107,8 +107,8 @@ namespace ViceDisplay
             bool result = false;
             if (path != null && !string.IsNullOrEmpty(path.Trim()))
             {
-                string refpath = @"\.(mp4|avi|wmv|jpg|jpeg|png|bmp)$";
-                Regex re = new Regex(refpath);
+                string pattern = @"\.(mp4|avi|wmv|jpg|jpeg|png|bmp)$";
+                Regex re = new Regex(pattern);
                 if (re.IsMatch(path.ToLower().Trim())) result = true;
             }
             return result;
