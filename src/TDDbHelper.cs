@@ -59,8 +59,8 @@ namespace ViceDisplay
                             // BranchNo must parse as a long. Otherwise the exception is logged and
                             // an empty result is returned.
                             cmd.Parameters.Add(new SQLiteParameter("@TenantId", long.Parse(StartParam.BranchNo)));
+                            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
                             {
-                                SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
                                 adapter.Fill(dtParam);
                             }
                         }
