@@ -3,7 +3,7 @@ using Xunit;
 namespace ViceDisplay.Tests
 {
     /// <summary>
-    /// Issue 3: the IPC channel between the POS and ViceDisplay, run through the POS host stand-in.
+    /// The IPC channel between the POS and ViceDisplay, run through the POS host stand-in.
     /// </summary>
     public class ChannelTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace ViceDisplay.Tests
 {
     /// <summary>
-    /// Issue 4: the default screen FrmDisplay1706 and the media commands, from the program's start.
+    /// The default screen FrmDisplay1706 and the media commands, from the program's start.
     /// </summary>
     public class DisplayTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace ViceDisplay.Tests
 {
     /// <summary>
-    /// Issue 5: the screens that show the sale's items, from the program's start.
+    /// The screens that show the sale's items, from the program's start.
     /// </summary>
     public class ItemScreenTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace ViceDisplay.Tests
 {
     /// <summary>
-    /// Issue 6: the settings form, opened by show_setting.
+    /// The settings form, opened by show_setting.
     /// </summary>
     public class SettingFormTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace ViceDisplay.Tests
 {
     /// <summary>
-    /// Issue 2: Program's start arguments, and the settings each edition family loads and saves.
+    /// Program's start arguments, and the settings each edition family loads and saves.
     /// </summary>
     public class SettingsTests
     {
