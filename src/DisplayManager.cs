@@ -102,12 +102,7 @@ namespace ViceDisplay
                             {
                                 LogWriter.WriteErrLog(new Exception("sManager为null了"));
                             }
-                            string srcBkPath = string.Empty;
-                            if (sParam != null)
-                            {
-                                srcBkPath = SettingManager.GetSettingManager().Setting.BkgPicPath;
-                            }
-                            else
+                            if (sParam == null)
                             {
                                 LogWriter.WriteErrLog(new Exception("setting为null了"));
                             }

@@ -712,12 +712,11 @@ namespace ViceDisplay
                 // The whole file is read into memory first, so the image does not keep a lock on
                 // the file on disk.
                 byte[] data = File.ReadAllBytes(path);
-                Image image = null;
                 // The stream is left open: GDI+ needs the stream that backs an image for that
                 // image's whole life, and the image's frames are read from it later.
                 MemoryStream ms = new MemoryStream();
                 ms.Write(data, 0, data.Length);
-                image = Image.FromStream(ms);
+                Image image = Image.FromStream(ms);
                 // Both the success and the failure path report through the same callback, so the
                 // control always ends up showing either the new image or the default one.
                 LoadImageAction.Invoke(new ImageInfo() { Path = path, Image = image });
